@@ -149,6 +149,14 @@ public class GameFacade : Singleton<GameFacade>
         umg.StartInTalk();
     }
 
+    public void InitInteraction(ISceneState state)
+    {
+        StopAudio(AudioType.bgm);
+        PlayAudio(AudioType.bgm, CommonData.interact.CurrentData.Bgm);
+        currectStage = state;
+        umg.StartInInteraction();
+    }
+
     //切换阶段
     public void StartMain(int type)
     {
@@ -176,6 +184,12 @@ public class GameFacade : Singleton<GameFacade>
             currectStage.JumpToTalk();
         }
      
+    }
+
+    public void StartInteraction(int interactId, int enemyId, bool isFromGallery)
+    {
+        CommonData.interact = new Interact(CommonData.InteractionDic[interactId], isFromGallery);
+        currectStage.JumpToInteraction();
     }
 
     //结算

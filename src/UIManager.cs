@@ -162,11 +162,11 @@ public class UIManager
         // An empty id list shows a plain win or lose result.
         if (knifeIds.Count == 0)
         {
-            battleUI.ShowResult(isWin);
+            battleUI.ShowResult(isWin, true);
         }
         else
         {
-            battleUI.ShowResult(knifeIds);
+            battleUI.ShowResult(knifeIds, 0);
         }
     }
 
@@ -187,7 +187,7 @@ public class UIManager
     /// timer seconds. Showing does not clear a pending countdown, so a hide scheduled earlier still
     /// ends the new overlay.
     /// </summary>
-    public void SetLoadActive(bool active,Sprite sprite,float timer=1f)
+    public void SetLoadActive(bool active,Sprite sprite = null,float timer=1f)
     {
         if (active)
         {

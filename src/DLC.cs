@@ -1,0 +1,7 @@
+/// <summary>
+/// DLC ownership. Nothing in this program owns the DLC, so it stays locked.
+/// </summary>
+public static class DLC
+{
+    public static bool isLock = true;
+}
