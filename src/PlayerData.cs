@@ -13,10 +13,10 @@ public class PlayerData
     public Dictionary<int, int> talkResult;//对话事件id：选项（1或2）
     public List<int> endResult;//已解锁的结局
     public Dictionary<int, List<string>> alreadyAccessBoss;//boss id：已破坏的受击点名
-    public int bgm;
-    public int backAudio;
-    public int effectAudio;
-    public int talkAudio;
+    public float bgm;
+    public float backAudio;
+    public float effectAudio;
+    public float talkAudio;
     public int checkJieJu;//已查看的结局数
     public int checkKnife;//已查看的刀数
 

@@ -6,21 +6,18 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
+        private Material shared;
         private Owned<Material> own;
         public bool enabled { get; set; } = true;
-        public Material sharedMaterial { get; set; }
-        /// <summary>This renderer's own material: the first use copies the shared one (as Unity does);
-        /// an instantiated copy of the renderer gets its own copy again.</summary>
+        public Material sharedMaterial { get => shared; set { shared = value; own = null; } }
+        /// <summary>This renderer's own material: the first use copies the shared one and uses the copy
+        /// from then on (as Unity does); an instantiated copy of the renderer copies it again.</summary>
         public Material material
         {
-            get => Owned<Material>.Get(ref own, this, MakeOwn, MakeOwn);
-            set { sharedMaterial = value; own = null; Owned<Material>.Get(ref own, this, () => value, m => m == null ? null : new Material(m)); }
+            get => Owned<Material>.Get(ref own, this, () => shared = Copy(shared), m => shared = Copy(m));
+            set => sharedMaterial = value;
         }
-        private Material MakeOwn(Material from = null)
-        {
-            Material src = from ?? sharedMaterial;
-            return sharedMaterial = src == null ? new Material() : new Material(src);
-        }
+        private static Material Copy(Material m) => m == null ? new Material() : new Material(m);
     }
 
     public class MeshRenderer : Renderer { }

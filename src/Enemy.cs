@@ -1,0 +1,136 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// 当前战斗的敌人: its scene object Res_name and one ClothPoint per cloth point of Hit_point_group,
+/// keyed by Broke_id. When the camera script ends, DrawTime counts down to the closing stroke
+/// (IsStartDraw): the stage's closing knife is taken up and a hit on the red (locked) point wins.
+/// </summary>
+public class Enemy
+{
+    private EnemyAttr attr;
+    private Dictionary<int, ClothPoint> points;
+    private int destroyNum;
+    private List<string> brokeNames;
+    private float drawTime;
+    private bool isStartDraw;
+    private bool isWin;
+
+    public EnemyAttr Attr { get => attr; }
+    public Dictionary<int, ClothPoint> Points { get => points; }
+    /// <summary>
+    /// 已破坏的受击点数
+    /// </summary>
+    public int DestroyNum { get => destroyNum; }
+    /// <summary>
+    /// 本场破坏的受击点名 (HitPointPrefab)
+    /// </summary>
+    public List<string> BrokeNames { get => brokeNames; }
+    /// <summary>
+    /// 收尾倒计时(秒); CameraController sets 2 when its script ends.
+    /// </summary>
+    public float DrawTime { get => drawTime; set => drawTime = value; }
+    /// <summary>
+    /// 收尾一刀中
+    /// </summary>
+    public bool IsStartDraw { get => isStartDraw; }
+
+    public Enemy(EnemyAttr attr)
+    {
+        this.attr = attr;
+        points = new Dictionary<int, ClothPoint>();
+        brokeNames = new List<string>();
+        GameObject enemyObject = GameObject.Find(attr.Res_name);
+        Transform root = enemyObject != null ? enemyObject.transform : null;
+        foreach (ClothAttr cloth in CommonData.ClothAttrDic.Values)
+        {
+            if (attr.Hit_point_group.Contains(cloth.Broke_id) && !points.ContainsKey(cloth.Broke_id))
+            {
+                points.Add(cloth.Broke_id, new ClothPoint(cloth, this, root));
+            }
+        }
+    }
+
+    public void Update()
+    {
+        if (drawTime <= 0 || isStartDraw || !GameFacade.Instance.MIsGameing)
+        {
+            return;
+        }
+        drawTime -= Time.deltaTime;
+        if (drawTime <= 0)
+        {
+            isStartDraw = true;
+            CommonData.player.SetPlayerUseKnife(CommonData.level.Data.KnifeEnd);
+        }
+    }
+
+    public ClothPoint GetClothPoint(int id)
+    {
+        points.TryGetValue(id, out ClothPoint point);
+        return point;
+    }
+
+    /// <summary>
+    /// The point whose hit point object is go or go's parent, or null.
+    /// </summary>
+    public ClothPoint GetClothPoint(GameObject go)
+    {
+        foreach (ClothPoint point in points.Values)
+        {
+            if (point.Objects.Contains(go) || go.transform.parent != null && point.Objects.Contains(go.transform.parent.gameObject))
+            {
+                return point;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// 这些点都已破坏 (an id the enemy lacks counts as done)
+    /// </summary>
+    public bool isDestroyThosePoint(List<int> ids)
+    {
+        foreach (int id in ids)
+        {
+            ClothPoint point = GetClothPoint(id);
+            if (point != null && !point.IsBroke)
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// 该点不再出现，不再受击 (the red point waits for the closing stroke instead)
+    /// </summary>
+    public void SetNeverWillShow(int id)
+    {
+        ClothPoint point = GetClothPoint(id);
+        if (point != null && !point.Attr.Lock)
+        {
+            point.SetNeverWillShow();
+        }
+    }
+
+    public void OnPointBroke(ClothPoint point)
+    {
+        destroyNum++;
+        brokeNames.Add(point.Attr.HitPointPrefab);
+    }
+
+    /// <summary>
+    /// 打中红点: the stage's EndHit sound, then the fight is won (once).
+    /// </summary>
+    public void Win()
+    {
+        if (isWin)
+        {
+            return;
+        }
+        isWin = true;
+        GameFacade.Instance.PlayAudio(AudioType.enemy, CommonData.level.Data.EndHit);
+        CommonData.level.Result(true);
+    }
+}
