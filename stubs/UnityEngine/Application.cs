@@ -9,14 +9,14 @@ namespace UnityEngine
     public static class Application
     {
         /// <summary>Folder of this game under the user's data folder (like Unity's company/product).</summary>
-        public const string GameFolder = "PalmGame";
+        public const string GameFolder = "GameSave";
 
         /// <summary>This game's player setting: keeps running when the window loses focus.</summary>
         public static bool runInBackground { get; set; } = true;
         public static int targetFrameRate { get; set; } = -1;
         /// <summary>StreamingAssets under the program's folder.</summary>
         public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
-        /// <summary>&lt;LocalApplicationData&gt;/PalmGame, or StandIn.PersistentDataPath when a caller set it;
+        /// <summary>&lt;LocalApplicationData&gt;/GameSave, or StandIn.PersistentDataPath when a caller set it;
         /// created when asked for, as Unity does.</summary>
         public static string persistentDataPath
         {
@@ -39,13 +39,14 @@ namespace UnityEngine
     {
         public static void Log(object message) => Write("", message);
         public static void LogWarning(object message) => Write("Warning: ", message);
-        public static void LogError(object message) { StandIn.Errors.Add(message?.ToString()); Write("Error: ", message); }
+        public static void LogError(object message) { Keep(StandIn.Errors, message?.ToString()); Write("Error: ", message); }
         public static void LogException(Exception exception)
         {
-            StandIn.Exceptions.Add(exception);
-            StandIn.Errors.Add(exception?.ToString());
+            Keep(StandIn.Exceptions, exception);
+            Keep(StandIn.Errors, exception?.ToString());
             Write("Exception: ", exception);
         }
+        static void Keep<T>(List<T> list, T item) { if (list.Count < 1000) list.Add(item); }
         static void Write(string prefix, object message)
         {
             if (StandIn.LogToConsole) Console.WriteLine(prefix + (message == null ? "Null" : message.ToString()));

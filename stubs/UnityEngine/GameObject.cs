@@ -73,6 +73,7 @@ namespace UnityEngine
             if (type == typeof(Transform)) return tr;
             if (type == typeof(RectTransform)) { if (!(tr is RectTransform)) tr.BecomeRect(); return tr; }
             var c = (Component)Activator.CreateInstance(type, true);
+            if (c is EventSystems.UIBehaviour && !(tr is RectTransform)) tr.BecomeRect(); // UI needs a RectTransform
             Attach(c);
             if (c is MonoBehaviour m) StandIn.Refresh(m);
             return c;

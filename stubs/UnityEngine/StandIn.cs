@@ -37,7 +37,8 @@ namespace UnityEngine
         public static bool LogToConsole { get; set; } = true;
         /// <summary>When set, Application.persistentDataPath answers this folder (kept by Reset).</summary>
         public static string PersistentDataPath { get; set; }
-        /// <summary>Debug.LogError messages and logged exceptions, in order (cleared by Reset).</summary>
+        /// <summary>Debug.LogError messages and logged exceptions, in order (cleared by Reset; the
+        /// first 1000 are kept, as are the first 1000 exceptions).</summary>
         public static List<string> Errors { get; } = new List<string>();
         /// <summary>Exceptions given to Debug.LogException, e.g. thrown by a script's callback.</summary>
         public static List<Exception> Exceptions { get; } = new List<Exception>();
@@ -270,7 +271,7 @@ namespace UnityEngine
         internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string name)
         {
             if (routine == null) return null;
-            if (owner.destroyed || !owner.go.activeInHierarchy)
+            if (owner.destroyed || owner.go == null || !owner.go.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
