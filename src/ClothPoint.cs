@@ -1,11 +1,9 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 受击点: the objects named HitPointPrefab under the enemy (each with a ClothEvent that keeps
-/// IsCover), hp from ClothAttr. A hit counts when the point is not covered, hidden or broken, every
-/// HitpointPre point is broken, and a locked (red) point only in the closing stroke, where one hit
-/// breaks it and wins.
+/// 受击点: the object named HitPointPrefab under the enemy (its ClothEvent keeps IsCover), hp from
+/// ClothAttr. A hit counts when the point is not covered, hidden or broken, every HitpointPre point
+/// is broken, and a locked (red) point only in the closing stroke, where one hit breaks it and wins.
 /// </summary>
 public class ClothPoint
 {
@@ -14,7 +12,7 @@ public class ClothPoint
     private ClothAttr attr;
     private Enemy enemy;
     private Transform enemyRoot;
-    private List<GameObject> objects;
+    private GameObject hitObject;
     private int currentHp;
     private int preSkill;
     private bool isCover;
@@ -22,7 +20,7 @@ public class ClothPoint
     private bool isHide;
 
     public ClothAttr Attr { get => attr; }
-    public List<GameObject> Objects { get => objects; }
+    public GameObject HitObject { get => hitObject; }
     public int CurrentHp { get => currentHp; }
     /// <summary>
     /// 该点出现时立即释放的技能(SkillData id)，由CameraController设置
@@ -41,21 +39,8 @@ public class ClothPoint
         this.enemy = enemy;
         this.enemyRoot = enemyRoot;
         currentHp = attr.Hp;
-        objects = FindAll(attr.HitPointPrefab);
-        Transform child = objects.Count == 0 && enemyRoot != null ? enemyRoot.Find(attr.HitPointPrefab) : null;
-        if (child != null)
-        {
-            objects.Add(child.gameObject);
-        }
-        foreach (GameObject go in objects)
-        {
-            ClothEvent clothEvent = go.GetComponent<ClothEvent>();
-            if (clothEvent == null)
-            {
-                clothEvent = go.AddComponent<ClothEvent>();
-            }
-            clothEvent.Init(this);
-        }
+        hitObject = enemyRoot.Find(attr.HitPointPrefab).gameObject;
+        hitObject.GetComponent<ClothEvent>().Init(this);
     }
 
     /// <summary>
@@ -92,8 +77,10 @@ public class ClothPoint
         }
         if (attr.Lock)
         {
+            // 收尾一刀打中红点: 破坏，播放关卡的EndHit，胜利
             Broke();
-            enemy.Win();
+            GameFacade.Instance.PlayAudio(AudioType.enemy, CommonData.level.Data.EndHit);
+            CommonData.level.Result(true);
             return;
         }
         currentHp = Mathf.Max(currentHp - damage, 0);
@@ -103,7 +90,7 @@ public class ClothPoint
             return;
         }
         GameFacade.Instance.PlayAudio(AudioType.cloth, enemy.Attr.Hit_sound);
-        Special.CreateEffect(enemy.Attr.Hit_effect, Position, effectTime);
+        Special.CreateEffect(enemy.Attr.Hit_effect, hitObject.transform.position, effectTime);
     }
 
     /// <summary>
@@ -115,59 +102,20 @@ public class ClothPoint
         currentHp = 0;
         enemy.OnPointBroke(this);
         GameFacade.Instance.PlayAudio(AudioType.cloth, enemy.Attr.Broke_sound);
-        Special.CreateEffect(enemy.Attr.Broke_effect, Position, effectTime);
+        Special.CreateEffect(enemy.Attr.Broke_effect, hitObject.transform.position, effectTime);
         foreach (string name in attr.Subset)
         {
             if (name != "")
             {
-                SetActive(FindAll(name), false);
+                enemyRoot.Find(name).gameObject.SetActive(false);
             }
         }
-        SetActive(objects, false);
+        hitObject.SetActive(false);
     }
 
     public void SetNeverWillShow()
     {
         isHide = true;
-        SetActive(objects, false);
-    }
-
-    private Vector3 Position
-    {
-        get => objects.Count > 0 ? objects[0].transform.position : Vector3.zero;
-    }
-
-    private static void SetActive(List<GameObject> list, bool active)
-    {
-        foreach (GameObject go in list)
-        {
-            go.SetActive(active);
-        }
-    }
-
-    /// <summary>
-    /// 敌人下所有叫name的物体
-    /// </summary>
-    private List<GameObject> FindAll(string name)
-    {
-        List<GameObject> list = new List<GameObject>();
-        if (enemyRoot != null)
-        {
-            FindAll(enemyRoot, name, list);
-        }
-        return list;
-    }
-
-    private static void FindAll(Transform parent, string name, List<GameObject> list)
-    {
-        for (int i = 0; i < parent.childCount; i++)
-        {
-            Transform child = parent.GetChild(i);
-            if (child.name == name)
-            {
-                list.Add(child.gameObject);
-            }
-            FindAll(child, name, list);
-        }
+        hitObject.SetActive(false);
     }
 }

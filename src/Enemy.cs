@@ -14,7 +14,6 @@ public class Enemy
     private List<string> brokeNames;
     private float drawTime;
     private bool isStartDraw;
-    private bool isWin;
 
     public EnemyAttr Attr { get => attr; }
     public Dictionary<int, ClothPoint> Points { get => points; }
@@ -40,8 +39,7 @@ public class Enemy
         this.attr = attr;
         points = new Dictionary<int, ClothPoint>();
         brokeNames = new List<string>();
-        GameObject enemyObject = GameObject.Find(attr.Res_name);
-        Transform root = enemyObject != null ? enemyObject.transform : null;
+        Transform root = GameObject.Find(attr.Res_name).transform;
         foreach (ClothAttr cloth in CommonData.ClothAttrDic.Values)
         {
             if (attr.Hit_point_group.Contains(cloth.Broke_id) && !points.ContainsKey(cloth.Broke_id))
@@ -72,13 +70,13 @@ public class Enemy
     }
 
     /// <summary>
-    /// The point whose hit point object is go or go's parent, or null.
+    /// The point whose hit point object is go, or null.
     /// </summary>
     public ClothPoint GetClothPoint(GameObject go)
     {
         foreach (ClothPoint point in points.Values)
         {
-            if (point.Objects.Contains(go) || go.transform.parent != null && point.Objects.Contains(go.transform.parent.gameObject))
+            if (point.HitObject == go)
             {
                 return point;
             }
@@ -103,12 +101,12 @@ public class Enemy
     }
 
     /// <summary>
-    /// 该点不再出现，不再受击 (the red point waits for the closing stroke instead)
+    /// 该点不再出现，不再受击
     /// </summary>
     public void SetNeverWillShow(int id)
     {
         ClothPoint point = GetClothPoint(id);
-        if (point != null && !point.Attr.Lock)
+        if (point != null)
         {
             point.SetNeverWillShow();
         }
@@ -118,19 +116,5 @@ public class Enemy
     {
         destroyNum++;
         brokeNames.Add(point.Attr.HitPointPrefab);
-    }
-
-    /// <summary>
-    /// 打中红点: the stage's EndHit sound, then the fight is won (once).
-    /// </summary>
-    public void Win()
-    {
-        if (isWin)
-        {
-            return;
-        }
-        isWin = true;
-        GameFacade.Instance.PlayAudio(AudioType.enemy, CommonData.level.Data.EndHit);
-        CommonData.level.Result(true);
     }
 }

@@ -155,6 +155,7 @@ public class HistoryUI : BaseUI
                         child.SetActive(false);
                     }
                 }
+                ShowMaSaiKe(enemyKey, enemy, alreadyAccessBoss);
             }
             else
             {

@@ -18,7 +18,7 @@ public class KnifeEvent : MonoBehaviour
 
     private void Hit(GameObject other)
     {
-        if (!GameFacade.Instance.MIsGameing || CommonData.player == null || CommonData.player.CurrentKnife == null)
+        if (!GameFacade.Instance.MIsGameing)
         {
             return;
         }
@@ -37,7 +37,7 @@ public class KnifeEvent : MonoBehaviour
             }
             return;
         }
-        ClothPoint point = CommonData.enemy != null ? CommonData.enemy.GetClothPoint(other) : null;
+        ClothPoint point = CommonData.enemy.GetClothPoint(other);
         if (point != null)
         {
             point.Damage(CommonData.player.Attr.Damage);

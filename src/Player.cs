@@ -239,19 +239,13 @@ public class Player
         isStroke = false;
         isStrokeDrawn = false;
         GameObject go = GameObject.Find("Draw");
-        DrawBase curve = GetOrAdd<DrawCurveLine>(go);
+        DrawBase curve = go.GetComponent<DrawCurveLine>();
         drawers = new Dictionary<KnifeType, DrawBase>();
-        drawers.Add(KnifeType.Click, GetOrAdd<DrawClick>(go));
+        drawers.Add(KnifeType.Click, go.GetComponent<DrawClick>());
         drawers.Add(KnifeType.Slide, curve);
         drawers.Add(KnifeType.Drag, curve);
-        drawers.Add(KnifeType.SlideConstLength, GetOrAdd<DrawStraightLine>(go));
+        drawers.Add(KnifeType.SlideConstLength, go.GetComponent<DrawStraightLine>());
         SetPlayerUseKnife(data.useKnife);
-    }
-
-    private static T GetOrAdd<T>(GameObject go) where T : DrawBase
-    {
-        T t = go.GetComponent<T>();
-        return t != null ? t : go.AddComponent<T>();
     }
 
     private DrawBase GetDrawer()
@@ -264,19 +258,11 @@ public class Player
     }
 
     /// <summary>
-    /// 每帧恢复刀气（仅战斗中）
+    /// 每帧恢复手中刀的刀气
     /// </summary>
     public void Update()
     {
-        if (!GameFacade.Instance.MIsGameing || currentKnife == null)
-        {
-            return;
-        }
-        foreach (BaseKnife knife in knifes.Values)
-        {
-            knife.Update();
-        }
-        if (!knifes.ContainsValue(currentKnife))
+        if (currentKnife != null)
         {
             currentKnife.Update();
         }

@@ -18,12 +18,10 @@ public class Special
         CreateEffect(specialId, position, special.Time);
         if (specialId == 9006 || specialId == 9010)
         {
-            zhengDong = Camera.main.GetComponentInChildren<CameraZhengDong>();
-            if (zhengDong != null)
-            {
-                zhengDong.huang = true;
-                huangTimer = Mathf.Max(huangTimer, special.Time);
-            }
+            // 摇晃的是主相机的子相机 (it copies the main camera's size)
+            zhengDong = Camera.main.transform.GetChild(0).GetComponent<CameraZhengDong>();
+            zhengDong.huang = true;
+            huangTimer = Mathf.Max(huangTimer, special.Time);
         }
     }
 
@@ -34,7 +32,7 @@ public class Special
             return;
         }
         huangTimer -= Time.deltaTime;
-        if (huangTimer <= 0 && zhengDong != null)
+        if (huangTimer <= 0)
         {
             zhengDong.huang = false;
             zhengDong.HuangEnd();

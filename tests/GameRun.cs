@@ -19,7 +19,7 @@ public static class GameRun
         void LateUpdate() => controller.StateLaterUpdate();
     }
 
-    public static readonly string SaveDir = Path.Combine(Path.GetTempPath(), "game-tests-save");
+    public static readonly string SaveDir = Path.Combine(Path.GetTempPath(), "game-tests-save-" + Environment.ProcessId);
 
     /// <summary>A fresh stand-in, a fresh game (no save unless keepSave) and the start scene.</summary>
     public static void New(bool keepSave = false)

@@ -76,7 +76,7 @@ namespace UnityEngine
     {
         public static bool visible { get; set; } = true;
         public static CursorLockMode lockState { get; set; }
-        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) { }
-        internal static void Reset() { visible = true; lockState = CursorLockMode.None; }
+        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) => StandIn.CursorTexture = texture;
+        internal static void Reset() { visible = true; lockState = CursorLockMode.None; StandIn.CursorTexture = null; }
     }
 }

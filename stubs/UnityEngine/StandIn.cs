@@ -33,6 +33,8 @@ namespace UnityEngine
         public static bool QuitRequested { get; set; }
         /// <summary>Input.mousePosition (screen pixels, origin bottom-left).</summary>
         public static Vector3 MousePosition { get; set; }
+        /// <summary>The texture last given to Cursor.SetCursor (null after Reset).</summary>
+        public static Texture2D CursorTexture { get; internal set; }
         /// <summary>Print Debug.Log output to the console (default true).</summary>
         public static bool LogToConsole { get; set; } = true;
         /// <summary>When set, Application.persistentDataPath answers this folder (kept by Reset).</summary>

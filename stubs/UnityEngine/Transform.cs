@@ -115,7 +115,7 @@ namespace UnityEngine
             foreach (string part in n.Split('/'))
             {
                 GameObject g = t.FindOrMake(part, t.gameObject.placeholder);
-                if (g == null) return null;
+                if (g is null) return null;
                 t = g.transform;
             }
             return t;
