@@ -15,7 +15,7 @@ public class DlcTests
     static GameObject boss1, boss2, broken, whole, mosaic;
 
     /// <summary>A fresh game to the main menu; the Main scene holds the gallery's boss pictures and
-    /// one stage button (6000), and the save holds what <paramref name="save"/> puts in.</summary>
+    /// the stage buttons 6000 and 6001, and the save holds what <paramref name="save"/> puts in.</summary>
     static void ToMain(bool locked, Action<PlayerData> save = null, bool steam = false)
     {
         GameRun.New();
@@ -40,7 +40,8 @@ public class DlcTests
             // Stage buttons: the first child of each StageParent child, named by level id.
             GameObject stages = new GameObject("StageParent");
             stages.AddComponent<HorizontalLayoutGroup>();
-            Child(Child(stages, "Stage"), "6000").AddComponent<Button>();
+            foreach (string id in new[] { "6000", "6001" })
+                Child(Child(stages, "Stage"), id).AddComponent<Button>();
             // The save as it was at the start (the first load only).
             save?.Invoke(CommonData.player.Data);
             save = null;
@@ -180,12 +181,33 @@ public class DlcTests
     {
         ToMain(true);
         Assert.False(GameRun.Private<Button>(Ui<MainUI>(UIType.Main), "style").gameObject.activeSelf);
-        ToTheInteractionCommand();
         Assert.False(GameRun.Private<Button>(Ui<StageUI>(UIType.Stage), "zhuanjiBox").gameObject.activeSelf);
+        ToTheInteractionCommand();
         GameRun.Frames(2);
         Assert.Equal("Talk", GameRun.Scene);
         Assert.Null(CommonData.interact);
         Assert.Equal(3000, CommonData.talkData.EventId);
+    }
+
+    [Fact]
+    public void LockedDlcSkipsCameraStepsWhosePointsTheBossLacks()
+    {
+        // Stage 6001's camera has a third step for a DLC cloth point its boss lacks.
+        ToMain(true, d => d.accessLevelIds.Add(6000));
+        ClickButton("StartGame");
+        ClickButton("6001");
+        GameRun.Until(() => GameRun.Scene == "Talk", 2);
+        ClickAfterLine("又见面了。", 8);
+        GameRun.Until(() => GameRun.Scene == "Fight", 1);
+        CameraController camera = GameRun.Private<CameraController>(CommonData.level, "cameraController");
+        List<int> steps = new List<int>();
+        GameRun.Until(() =>
+        {
+            if (camera.CurrentCamIndex != steps.LastOrDefault())
+                steps.Add(camera.CurrentCamIndex);
+            return steps.Count == 3;
+        }, 20);
+        Assert.Equal(new List<int> { 1, 2, 1 }, steps);
     }
 
     [Fact]
