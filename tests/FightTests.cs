@@ -6,13 +6,12 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
-using Xunit.Abstractions;
 
 /// <summary>Starts and plays stage 6000's fight; the test plays the physics engine's part.</summary>
 public static class Fight
 {
-    /// <summary>The talk of stage 6000 reaches its B(1001) line; returns when the countdown has run
-    /// (or, with play false, on the fight's first frame). build adds named scene content.</summary>
+    /// <summary>From the main menu through stage 6000's talk into its fight; returns when the
+    /// countdown has run (with play false, on the fight's first frame). build adds named scene content.</summary>
     public static void Start(Action build = null, bool play = true)
     {
         GameRun.ToMain();
@@ -25,15 +24,19 @@ public static class Fight
                 Scene[name] = GameObject.Find(name);
             build?.Invoke();
         };
-        GameFacade.Instance.StartTalk(6000);
-        GameRun.Until(() => GameRun.Scene == "Talk", 5);
-        Begin(play);
+        Story(play);
     }
 
-    /// <summary>The B(1001) line from the talk scene.</summary>
-    public static void Begin(bool play = true)
+    /// <summary>Stage 6000's story (as StageUI starts it) runs on to its choice; the first takes
+    /// the B(1001) line.</summary>
+    public static void Story(bool play = true)
     {
-        GameFacade.Instance.JumpEvent(2, 1001);
+        GameFacade.Instance.StartTalk(6000);
+        StandIn.SetKey(KeyCode.LeftControl, true);
+        GameRun.Until(() => GameRun.Scene == "Talk" && CommonData.talkEvent?.Id == 100002, 10);
+        GameRun.Seconds(1);
+        StandIn.SetKey(KeyCode.LeftControl, false);
+        GameObject.Find("Select/First").GetComponent<Button>().onClick.Invoke();
         GameRun.Until(() => GameRun.Scene == "Fight", 1);
         StandIn.Exceptions.Clear();
         if (!play)
@@ -58,8 +61,6 @@ public static class Fight
     public static List<BaseItem> Items => GameRun.Private<List<BaseItem>>(
         GameRun.Private<ItemController>(GameFacade.Instance, "itemController"), "itemList");
 
-    public static GameObject Find(string name) => GameObject.Find(name);
-
     /// <summary>A knife effect (its prefab carries KnifeEvent) touching other's 2D collider.</summary>
     public static void Touch(GameObject other, KnifeEvent knife = null)
     {
@@ -67,7 +68,7 @@ public static class Fight
         knife.SendMessage("OnTriggerEnter2D", other.GetComponent<Collider2D>() ?? other.AddComponent<BoxCollider2D>());
     }
 
-    public static void Touch(BaseItem item) => Touch(item.ItemObject.transform.Find("Item2D").gameObject);
+    public static void Touch(BaseItem item, KnifeEvent knife = null) => Touch(item.ItemObject.transform.Find("Item2D").gameObject, knife);
 
     /// <summary>Plays on (until stop holds); when cut, a knife touches every item a few times a second.</summary>
     public static void Play(float seconds, bool cut = false, Func<bool> stop = null)
@@ -91,8 +92,6 @@ public class FightTests
         GameRun.Frames(2);
         GameObject djs = Fight.Scene["DJS"];
         Assert.True(GameFacade.Instance.MIsGameing);
-        Assert.Equal(1, GameObject.Find("Hp").GetComponent<Image>().fillAmount);
-        Assert.Equal(1, GameObject.Find("Mp").GetComponent<Image>().fillAmount);
         Assert.Equal("Ground1", GameObject.Find("GroundSprite").GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal("bgm_fight", Fight.Audio(AudioType.bgm).clip.name);
         Assert.False(djs.activeSelf);
@@ -101,6 +100,12 @@ public class FightTests
         GameRun.Until(() => CommonData.isCameraTime, 5);
         GameRun.Until(() => djs.activeSelf, 2);
         Assert.Equal("countdown", Fight.Audio(AudioType.item).clip.name);
+        foreach (string bar in new[] { "Hp", "Mp" })
+        {
+            Image image = GameObject.Find(bar).GetComponent<Image>();
+            Assert.Equal(1, image.fillAmount);
+            Assert.Equal("100/100", image.transform.parent.GetComponentInChildren<Text>().text);
+        }
         GameRun.Seconds(4.4f);
         Assert.True(CommonData.isCameraTime);
         GameRun.Seconds(0.2f);
@@ -312,11 +317,14 @@ public class FightTests
         GameRun.Seconds(0.6f);
         Assert.True(next.gameObject.activeSelf);
 
-        // "Next" goes on with the story (event 1001); a second win gives the normal reward.
+        // "Next" goes on with the story (event 1001, to its end); a second win gives the normal reward.
         next.onClick.Invoke();
         GameRun.Until(() => GameRun.Scene == "Talk", 2);
         Assert.Equal(1001, CommonData.talkData.EventId);
-        Fight.Begin();
+        StandIn.SetKey(KeyCode.LeftControl, true);
+        GameRun.Until(() => GameRun.Scene == "Main", 10);
+        StandIn.SetKey(KeyCode.LeftControl, false);
+        Fight.Story();
         Fight.Close();
         Fight.Touch(GameObject.Find("Boss1/Point103"));
         Assert.Equal(150, player.Data.exp);
@@ -373,9 +381,10 @@ public class FightTests
     {
         GameRun.ToMain();
         Level level = new Level(CommonData.LevelDataDic[6000]);
-        Assert.Equal(new List<int> { 204, 204 }, level.AnalysisAward(new List<string> { "equip_204", "exp_120", "gold_5", "equip_204" }));
-        Assert.Equal(new List<int> { 201, 204 }, CommonData.player.Data.knifeIndexList);
+        Assert.Equal(new List<int> { 204 }, level.AnalysisAward(new List<string> { "equip_204", "exp_120", "gold_5" }));
         Assert.Equal(2, CommonData.player.Attr.Level);
+        level.AnalysisAward(new List<string> { "equip_204" });
+        Assert.Equal(new List<int> { 201, 204 }, CommonData.player.Data.knifeIndexList);
         Assert.ThrowsAny<Exception>(() => level.AnalysisAward(new List<string> { "exp" }));
     }
 }
