@@ -112,9 +112,21 @@ public class Enemy
         }
     }
 
+    /// <summary>
+    /// 破坏一个点。镜头停在的这一步的点都破坏了，就立即进入下一步；没有下一步时开始收尾倒计时。
+    /// </summary>
     public void OnPointBroke(ClothPoint point)
     {
         destroyNum++;
         brokeNames.Add(point.Attr.HitPointPrefab);
+        List<int> current = CommonData.level.GetCurrentCamData();
+        if (isStartDraw || drawTime > 0 || current == null || !CommonData.level.IsCameraMoveDown() || !isDestroyThosePoint(current))
+        {
+            return;
+        }
+        if (!CommonData.level.NextCameraIndex())
+        {
+            drawTime = 2;
+        }
     }
 }

@@ -164,6 +164,23 @@ public class FightTests
     }
 
     [Fact]
+    public void BreakingTheHeldStepsPointsMovesOnAtOnceAndAfterTheLastStepStartsTheClosing()
+    {
+        Fight.Start();
+        GameRun.Until(() => CommonData.level.IsCameraMoveDown(), 2);
+        Fight.Touch(GameObject.Find("Boss1/Point101"));
+        Fight.Touch(GameObject.Find("Boss1/Point101"));
+        Assert.False(CommonData.level.IsCameraMoveDown());
+        Assert.Equal(new List<int> { 102 }, CommonData.level.GetCurrentCamData());
+
+        GameRun.Until(() => CommonData.level.IsCameraMoveDown(), 2);
+        Assert.Equal(0, CommonData.enemy.DrawTime);
+        for (int i = 0; i < 3; i++)
+            Fight.Touch(GameObject.Find("Boss1/Point102"));
+        Assert.Equal(2, CommonData.enemy.DrawTime);
+    }
+
+    [Fact]
     public void WavesFireAtTheirTimesAndItemsFlyTheirPaths()
     {
         // The animated path prefab's children are its items' paths.
