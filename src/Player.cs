@@ -106,13 +106,13 @@ public class Player
     }
 
     /// <summary>
-    /// 换刀. An owned knife becomes the saved knife in use; another table knife (the stage's closing
-    /// knife) is taken up for this fight only, with full sp.
+    /// 换刀. An owned knife becomes the saved knife in use, except the closing stroke's knife; another
+    /// table knife (the stage's closing knife) is taken up for this fight only, with full sp.
     /// </summary>
     public void SetPlayerUseKnife(int id)
     {
         BaseKnife knife = GetKnifeById(id);
-        if (knife != null)
+        if (knife != null && (CommonData.enemy == null || !CommonData.enemy.IsStartDraw))
         {
             data.useKnife = id;
         }

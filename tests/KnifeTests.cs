@@ -281,6 +281,7 @@ public class KnifeTests
         Fight.Close();
         GameRun.Frames(1);
         Assert.Equal(201, CommonData.player.CurrentKnife.Attr.Id);
+        Assert.Equal(203, CommonData.player.Data.useKnife);
         Swipe();
         Fight.Touch(red, Last.gameObject.AddComponent<KnifeEvent>());
         Assert.Equal("end_hit", Fight.Audio(AudioType.enemy).clip.name);
