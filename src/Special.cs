@@ -1,13 +1,16 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
 /// 子弹的特殊效果: UseSpecial shows the effect of the same id (if any) for SpecialEffect.Time
-/// seconds; 9006 and 9010 also sway the camera for that time, and Update ends the sway.
+/// seconds; 9006 and 9010 also sway the camera for that time. Update ends the sway; the camera
+/// also runs it while swaying, since ItemController stops calling Update when the fight stops or
+/// the closing stroke begins.
 /// </summary>
 public class Special
 {
     private CameraZhengDong zhengDong;
-    private float huangTimer;//摇晃剩余秒数
+    private float huangEndTime;//摇晃结束时间
 
     public void UseSpecial(int specialId, Vector3 position)
     {
@@ -20,22 +23,31 @@ public class Special
         {
             // 摇晃的是主相机的子相机 (it copies the main camera's size)
             zhengDong = Camera.main.transform.GetChild(0).GetComponent<CameraZhengDong>();
+            bool started = !zhengDong.huang;
             zhengDong.huang = true;
-            huangTimer = Mathf.Max(huangTimer, special.Time);
+            huangEndTime = Mathf.Max(huangEndTime, Time.time + special.Time);
+            if (started)
+            {
+                zhengDong.StartCoroutine(Huang());
+            }
         }
     }
 
     public void Update()
     {
-        if (huangTimer <= 0)
-        {
-            return;
-        }
-        huangTimer -= Time.deltaTime;
-        if (huangTimer <= 0)
+        if (zhengDong != null && zhengDong.huang && Time.time >= huangEndTime)
         {
             zhengDong.huang = false;
             zhengDong.HuangEnd();
+        }
+    }
+
+    private IEnumerator Huang()
+    {
+        while (zhengDong.huang)
+        {
+            yield return null;
+            Update();
         }
     }
 

@@ -1,4 +1,4 @@
-// Fight I (issue 5): stage 6000's fight, started from its story's B line as the game does.
+// Fight tests: stage 6000's fight, started from its story's B line as the game does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -389,6 +389,15 @@ public class FightTests
         CameraZhengDong sway = Camera.main.transform.GetChild(0).GetComponent<CameraZhengDong>();
         Assert.True(sway.huang);
         GameRun.Seconds(2.1f);
+        Assert.False(sway.huang);
+        // a sway started just before the closing stroke also ends after its time
+        foreach (string point in new[] { "101", "101", "102", "102", "102" })
+            Fight.Touch(GameObject.Find("Boss1/Point" + point));
+        Fight.Play(30, true, () => CommonData.enemy.DrawTime > 0 && CommonData.enemy.DrawTime < 0.5f);
+        Fight.Touch(make(408));
+        Fight.Play(1, false, () => CommonData.enemy.IsStartDraw);
+        Assert.True(CommonData.enemy.IsStartDraw && sway.huang);
+        GameRun.Seconds(2);
         Assert.False(sway.huang);
         Assert.Empty(StandIn.Exceptions);
     }

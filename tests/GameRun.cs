@@ -43,8 +43,14 @@ public static class GameRun
         SteamManager.Initialized = false;
         Steamworks.SteamUserStats.Reset();
         DLC.isLock = true;
-        // The start scene holds the BGM object for the whole game.
-        UnityEngine.Object.DontDestroyOnLoad(GameObject.Find("BGM"));
+        // The start scene holds these objects for the whole game; the settings' controls lie in SetCanvas.
+        foreach (string control in new[] { "quanping", "window", "TalkList", "MainAudio", "BeiJingAudio", "EffectAudio", "LanguageAudio", "ExitSet" })
+            GameObject.Find(control).transform.SetParent(GameObject.Find("SetCanvas").transform);
+        GameObject exitSet = GameObject.Find("ExitSet");
+        exitSet.GetComponent<ButtonScale>();
+        exitSet.GetComponent<FlowerController>();
+        foreach (string kept in new[] { "BGM", "Audio", "LoadCanvas", "SetCanvas" })
+            UnityEngine.Object.DontDestroyOnLoad(GameObject.Find(kept));
         SceneStateController controller = new SceneStateController();
         controller.SetState(new StartState(controller), false);
         GameObject loop = new GameObject("GameLoop");

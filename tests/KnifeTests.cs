@@ -1,4 +1,4 @@
-// Fight II (issue 6): knives, drawing, cutting, picker, pause, the closing stroke (helpers in FightTests.cs).
+// Knife tests: drawing, cutting, picker, pause, the closing stroke (helpers in FightTests.cs).
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;

@@ -82,6 +82,11 @@ public class ProgressTests
         Open(UIType.Main, "set");
         Open(UIType.Set, "exit");
         Assert.False(Umg.IsSetActive());
+        // in the next scene the story's music plays at the set volumes (all 0.4 × scene 0.25)
+        GameFacade.Instance.StartTalk(6000);
+        GameRun.Until(() => GameRun.Scene == "Talk" && CommonData.talkEvent != null, 2);
+        GameRun.Frames(1);
+        Assert.Equal(0.1f, GameObject.Find("Audio/BGM").GetComponent<AudioSource>().volume, 3);
 
         GameRun.New(keepSave: true);
         GameRun.Frames(2);

@@ -1,4 +1,4 @@
-// Story tests (issue #4): the talk scene run by TalkUI and TalkController, from a stage button to the end.
+// Story tests: the talk scene run by TalkUI and TalkController, from a stage button to the end.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -105,6 +105,7 @@ public class StoryTests
         next.onClick.Invoke();
         GameRun.Until(() => GameRun.Scene == "Talk", 1);
         Assert.Equal(100101, CommonData.talkEvent.Id);
+        Assert.True(GameObject.Find("Audio/BGM").GetComponent<AudioSource>().isPlaying);
 
         // I(3000) with the DLC locked: on to event 3000, as J.
         Advance();

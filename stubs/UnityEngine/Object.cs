@@ -15,8 +15,7 @@ namespace UnityEngine
         internal static int lastId;
         internal int instanceId = ++lastId;
         string objectName = "";
-        /// <summary>Set when destroyed: the object then compares equal to null (as in Unity),
-        /// but its members still answer (no throw).</summary>
+        /// <summary>Set when destroyed: the object then compares equal to null (as in Unity).</summary>
         internal bool destroyed;
 
         public virtual string name { get => objectName; set => objectName = value; }

@@ -60,9 +60,9 @@ namespace UnityEngine
         {
             get
             {
-                if (parentTr == null && gameObject.placeholder && !destroyed)
+                if (parentTr == null && gameObject.placeholder)
                 {
-                    var p = new GameObject("Parent", gameObject.asset || gameObject.destroyed, true, true, null);
+                    var p = new GameObject("Parent", gameObject.asset, true, true, null);
                     p.dontDestroy = gameObject.dontDestroy;
                     p.sceneRef = gameObject.sceneRef;
                     SetParentRaw(p.transform);
@@ -115,7 +115,7 @@ namespace UnityEngine
             foreach (string part in n.Split('/'))
             {
                 GameObject g = t.FindOrMake(part, t.gameObject.placeholder);
-                if (g is null) return null;
+                if (g == null) return null;
                 t = g.transform;
             }
             return t;
@@ -124,8 +124,7 @@ namespace UnityEngine
         {
             foreach (Transform c in children) if (c.gameObject.name == childName) return c.gameObject;
             if (!make) return null;
-            // under a destroyed object the new part is in no scene (it answers, gets no messages)
-            var g = new GameObject(childName, gameObject.asset || gameObject.destroyed, true, true, null);
+            var g = new GameObject(childName, gameObject.asset, true, true, null);
             g.transform.SetParentRaw(this);
             return g;
         }
