@@ -82,8 +82,8 @@ public class ComponentTests
         Transform pulse = Make("Pulse").AddComponent<ButtonScaleUpdate>().transform;
         for (int i = 0; i < 2; i++)
         {
-            GameRun.Until(() => pulse.localScale == Vector3.one * 0.8f, 0.55f);
-            GameRun.Until(() => pulse.localScale == Vector3.one, 0.55f);
+            GameRun.Until(() => Vector3.Distance(pulse.localScale, Vector3.one * 0.8f) < 1e-5f, 0.55f);
+            GameRun.Until(() => Vector3.Distance(pulse.localScale, Vector3.one) < 1e-5f, 0.55f);
         }
     }
 
@@ -240,7 +240,7 @@ public class ComponentTests
         knife.AddComponent<KnifeEvent>();
         check.gameObject.SendMessage("OnTriggerEnter2D", knife.AddComponent<BoxCollider2D>());
         Assert.False(check.IsDown);
-        GameRun.Until(() => pic.localScale == Vector3.one * 0.9f, 0.1f);
+        GameRun.Until(() => Vector3.Distance(pic.localScale, Vector3.one * 0.9f) < 1e-5f, 0.1f);
         GameRun.Until(() => check.IsDown, 0.15f);
         Assert.Equal(Vector3.one, pic.localScale);
     }

@@ -239,7 +239,7 @@ public class DlcTests
         Assert.Equal(3, CommonData.player.Data.checkJieJu);
         Assert.Equal(3, LoadAndSave.Load().checkJieJu);
         Assert.True(SteamUserStats.GetStoredAchievement("WATCH"));
-        Assert.True(SteamUserStats.GetStoredStat("star_watch", out int watched) && watched == 1);
+        Assert.True(SteamUserStats.GetStat("star_watch", out int watched) && watched == 1);
         Image picture = GameRun.Private<Image>(book, "jiejuImage");
         Assert.Equal("End1_1", picture.sprite.name);
         Assert.Equal(Color.black, picture.color);

@@ -240,7 +240,7 @@ public class FightTests
         GameRun.Until(() => !GameFacade.Instance.MIsGameing, 30);
         Assert.Equal(0, CommonData.player.CurrentHp);
         Assert.Equal(10, CommonData.player.Data.exp);
-        Assert.True(Steamworks.SteamUserStats.GetAchievement("die", out bool die) && die);
+        Assert.True(Steamworks.SteamUserStats.GetStoredAchievement("die"));
         Assert.Equal(10, LoadAndSave.Load().exp);
         Material dissolve = GameObject.Find("AnimDong").GetComponent<Image>().material;
         GameObject lose = Fight.Scene["LosePanel"];
@@ -317,7 +317,7 @@ public class FightTests
         Assert.Equal(2, player.Attr.Level);
         Assert.Equal(new[] { "Point101", "Point102", "Point103" }, player.Data.alreadyAccessBoss[1001].OrderBy(n => n));
         Assert.True(player.IsAccessLevelAndBrokePoint(6000));
-        Assert.True(Steamworks.SteamUserStats.GetAchievement("broke_once", out bool broke) && broke);
+        Assert.True(Steamworks.SteamUserStats.GetStoredAchievement("broke_once"));
         Assert.Contains(202, LoadAndSave.Load().knifeIndexList);
 
         // A page a new knife, then the stats with the level up.

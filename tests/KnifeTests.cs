@@ -14,7 +14,7 @@ public class KnifeTests
     /// <summary>One frame with the pointer at (x, y) and, when given, the left button set.</summary>
     private static void Mouse(float x, float y, bool? down = null)
     {
-        StandIn.MousePosition = new Vector3(x, y);
+        StandIn.MousePosition = new Vector3(x, y, 0);
         if (down != null)
             StandIn.SetMouseButton(0, down.Value);
         StandIn.Step();
@@ -214,7 +214,7 @@ public class KnifeTests
         Assert.False(slots.Find("x_203/KnifePic").GetChild(0).gameObject.activeSelf);
 
         // The pointer is nearest the locked 202; 203 is the nearest owned one.
-        StandIn.MousePosition = new Vector3(1110, 540);
+        StandIn.MousePosition = new Vector3(1110, 540, 0);
         StandIn.SetMouseButton(1, true);
         GameRun.Frames(1);
         StandIn.SetMouseButton(1, false);

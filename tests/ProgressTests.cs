@@ -239,7 +239,7 @@ public class ProgressTests
             Assert.True(ending.gameObject.activeSelf);
             for (int i = 0; i < 3; i++)
                 ending.onClick.Invoke();
-            SteamUserStats.GetStoredStat("star_watch", out int watched);
+            SteamUserStats.GetStat("star_watch", out int watched);
             Assert.Equal((steam ? 3 : 0, steam, steam),
                 (watched, SteamUserStats.GetStoredAchievement("WATCH"), SteamUserStats.GetStoredAchievement("KNIFE")));
         }

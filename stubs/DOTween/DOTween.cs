@@ -1,6 +1,6 @@
 // Replacement for DOTween (DG.Tweening): not the original library; a small tween engine written
 // for this project so the game's scripts run. See README.
-// Tweens run on the UnityEngine stand-in's frames: a hidden DontDestroyOnLoad driver object
+// Tweens run on the UnityEngine stand-in's frames: a DontDestroyOnLoad driver object
 // advances them in its Update by Time.deltaTime (scaled time). A tween starts moving in the
 // frame after it is made; its start value is read when it starts (after its delay).
 // A tween whose target (a UnityEngine.Object) has been destroyed is dropped without its
@@ -13,15 +13,12 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease { Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic }
-
-    public enum ScrambleMode { None, All, Uppercase, Lowercase, Numerals, Custom }
+    public enum ScrambleMode { None }
 
     public abstract class Tween
     {
         public object target;
         internal float duration, delay, elapsed;
-        internal Ease ease = Ease.OutQuad;           // DOTween's default ease
         internal TweenCallback onComplete;
         internal bool active = true;
         internal int madeInFrame;
@@ -31,7 +28,7 @@ namespace DG.Tweening
         internal void Apply(float t)
         {
             if (apply == null) apply = startup();
-            apply(t >= 1f ? 1f : DOTween.Eased(ease, t));
+            apply(t >= 1f ? 1f : t * (2f - t));     // DOTween's default ease, OutQuad
         }
 
         internal void Advance(float dt)
@@ -53,7 +50,6 @@ namespace DG.Tweening
     {
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
         public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
-        public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; return t; }
     }
 
     public static class TweenExtensions
@@ -84,7 +80,6 @@ namespace DG.Tweening
                 // First use, or the stand-in was reset (all objects gone): start afresh.
                 tweens.Clear();
                 var go = new GameObject("[DOTween]");
-                go.hideFlags = HideFlags.HideInHierarchy;
                 UnityEngine.Object.DontDestroyOnLoad(go);
                 driver = go.AddComponent<Driver>();
             }
@@ -126,23 +121,6 @@ namespace DG.Tweening
             var all = tweens.ToArray();
             foreach (var t in all) t.Kill(complete);
             return all.Length;
-        }
-
-        internal static float Eased(Ease e, float t)
-        {
-            switch (e)
-            {
-                case Ease.InSine: return 1f - Mathf.Cos(t * Mathf.PI / 2f);
-                case Ease.OutSine: return Mathf.Sin(t * Mathf.PI / 2f);
-                case Ease.InOutSine: return (1f - Mathf.Cos(t * Mathf.PI)) / 2f;
-                case Ease.InQuad: return t * t;
-                case Ease.OutQuad: return t * (2f - t);
-                case Ease.InOutQuad: return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
-                case Ease.InCubic: return t * t * t;
-                case Ease.OutCubic: return 1f - (1f - t) * (1f - t) * (1f - t);
-                case Ease.InOutCubic: return t < 0.5f ? 4f * t * t * t : 1f - 4f * (1f - t) * (1f - t) * (1f - t);
-                default: return t;
-            }
         }
     }
 }

@@ -56,8 +56,7 @@ namespace DG.Tweening
 
         /// <summary>
         /// Types endValue over the duration: the first part of endValue (by progress) shows, followed by
-        /// the rest of the old text, or with a ScrambleMode by random characters for the part not yet
-        /// shown. With richTextEnabled, tags count as no characters and show whole.
+        /// the rest of the old text. With richTextEnabled, tags count as no characters and show whole.
         /// </summary>
         public static Tweener DOText(this Text text, string endValue, float duration, bool richTextEnabled = true,
             ScrambleMode scrambleMode = ScrambleMode.None, string scrambleChars = null)
@@ -66,13 +65,11 @@ namespace DG.Tweening
             return DOTween.Add(text, duration, () =>
             {
                 string a = text.text ?? "";
-                return e => text.text = e >= 1f ? endValue : Typed(a, endValue, e, richTextEnabled, scrambleMode, scrambleChars);
+                return e => text.text = e >= 1f ? endValue : Typed(a, endValue, e, richTextEnabled);
             });
         }
 
-        static readonly System.Random scrambleRandom = new System.Random();
-
-        static string Typed(string from, string to, float e, bool rich, ScrambleMode mode, string chars)
+        static string Typed(string from, string to, float e, bool rich)
         {
             // Visible characters of the end text (tags excluded when rich).
             int visible = 0;
@@ -89,17 +86,7 @@ namespace DG.Tweening
                 if (close > 0) { sb.Append(to, i, close - i + 1); i = close; }
                 else { sb.Append(to[i]); shown++; }
             }
-            if (mode == ScrambleMode.None)
-            {
-                if (from.Length > n) sb.Append(from, n, from.Length - n);
-                return sb.ToString();
-            }
-            string set = mode == ScrambleMode.Uppercase ? "ABCDEFGHIJKLMNOPQRSTUVWXYZ"
-                : mode == ScrambleMode.Lowercase ? "abcdefghijklmnopqrstuvwxyz"
-                : mode == ScrambleMode.Numerals ? "0123456789"
-                : mode == ScrambleMode.Custom && !string.IsNullOrEmpty(chars) ? chars
-                : "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789";
-            for (int i = n; i < visible; i++) sb.Append(set[scrambleRandom.Next(set.Length)]);
+            if (from.Length > n) sb.Append(from, n, from.Length - n);
             return sb.ToString();
         }
 

@@ -3,10 +3,9 @@
 // - Writes (RequestCurrentStats, SetAchievement, SetStat, StoreStats) return false and change
 //   nothing while SteamManager.Initialized is false, as with no Steam client; otherwise true.
 //   Any name is accepted.
-// - GetStat returns false and 0 for a stat never set; GetAchievement returns false and not
-//   achieved for an achievement never set. Reads work whether or not Steam is initialized.
-// - StoreStats copies the current values to the stored ones (GetStoredStat / GetStoredAchievement,
-//   stand-in only, for tests); Reset (stand-in only) clears everything.
+// - GetStat returns false and 0 for a stat never set. Reads work whether or not Steam is initialized.
+// - StoreStats stores the achievements set so far (GetStoredAchievement, stand-in only, for tests);
+//   Reset (stand-in only) clears everything.
 using System.Collections.Generic;
 
 namespace Steamworks
@@ -15,7 +14,6 @@ namespace Steamworks
     {
         static readonly Dictionary<string, int> stats = new Dictionary<string, int>();
         static readonly HashSet<string> achievements = new HashSet<string>();
-        static Dictionary<string, int> storedStats = new Dictionary<string, int>();
         static HashSet<string> storedAchievements = new HashSet<string>();
 
         public static bool RequestCurrentStats() => SteamManager.Initialized;
@@ -25,12 +23,6 @@ namespace Steamworks
             if (!SteamManager.Initialized || pchName == null) return false;
             achievements.Add(pchName);
             return true;
-        }
-
-        public static bool GetAchievement(string pchName, out bool pbAchieved)
-        {
-            pbAchieved = pchName != null && achievements.Contains(pchName);
-            return pbAchieved;
         }
 
         public static bool SetStat(string pchName, int nData)
@@ -49,16 +41,8 @@ namespace Steamworks
         public static bool StoreStats()
         {
             if (!SteamManager.Initialized) return false;
-            storedStats = new Dictionary<string, int>(stats);
             storedAchievements = new HashSet<string>(achievements);
             return true;
-        }
-
-        /// <summary>Stand-in only: the value last stored by StoreStats (false and 0 if none).</summary>
-        public static bool GetStoredStat(string pchName, out int pData)
-        {
-            pData = 0;
-            return pchName != null && storedStats.TryGetValue(pchName, out pData);
         }
 
         /// <summary>Stand-in only: whether the achievement was set when StoreStats last ran.</summary>
@@ -69,7 +53,6 @@ namespace Steamworks
         {
             stats.Clear();
             achievements.Clear();
-            storedStats.Clear();
             storedAchievements.Clear();
         }
     }

@@ -33,20 +33,17 @@ namespace UnityEngine
         internal static void Reset() { runInBackground = true; targetFrameRate = -1; }
     }
 
-    /// <summary>Prints to the console (when StandIn.LogToConsole); errors and exceptions are also
-    /// kept in StandIn.Errors / StandIn.Exceptions for tests.</summary>
+    /// <summary>Prints to the console (when StandIn.LogToConsole); exceptions are also kept in
+    /// StandIn.Exceptions for tests.</summary>
     public static class Debug
     {
         public static void Log(object message) => Write("", message);
-        public static void LogWarning(object message) => Write("Warning: ", message);
-        public static void LogError(object message) { Keep(StandIn.Errors, message?.ToString()); Write("Error: ", message); }
+        public static void LogError(object message) => Write("Error: ", message);
         public static void LogException(Exception exception)
         {
-            Keep(StandIn.Exceptions, exception);
-            Keep(StandIn.Errors, exception?.ToString());
+            if (StandIn.Exceptions.Count < 1000) StandIn.Exceptions.Add(exception);
             Write("Exception: ", exception);
         }
-        static void Keep<T>(List<T> list, T item) { if (list.Count < 1000) list.Add(item); }
         static void Write(string prefix, object message)
         {
             if (StandIn.LogToConsole) Console.WriteLine(prefix + (message == null ? "Null" : message.ToString()));

@@ -13,18 +13,10 @@ namespace UnityEngine
         public Transform transform => go?.transform;
         public override string name { get => go != null ? go.name : base.name; set { if (go != null) go.name = value; else base.name = value; } }
         public string tag { get => go.tag; set => go.tag = value; }
-        public bool CompareTag(string tag) => go.CompareTag(tag);
 
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
         public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => go.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>(false);
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
 
-        public void SendMessage(string methodName) => go.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
     }
 
@@ -41,7 +33,6 @@ namespace UnityEngine
                 if (this is MonoBehaviour m) StandIn.Refresh(m);
             }
         }
-        public bool isActiveAndEnabled => enabledFlag && go != null && go.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -49,22 +40,18 @@ namespace UnityEngine
         internal bool awoken, started, enableCalled;
 
         // ---- coroutines (run by StandIn.Step after Update) ----
-        public Coroutine StartCoroutine(IEnumerator routine) => StandIn.StartRoutine(this, routine, null);
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public Coroutine StartCoroutine(string methodName, object value)
+        public Coroutine StartCoroutine(IEnumerator routine) => StandIn.StartRoutine(this, routine);
+        public Coroutine StartCoroutine(string methodName)
         {
-            MethodInfo m = StandIn.FindMessage(GetType(), methodName, value);
+            MethodInfo m = StandIn.FindMessage(GetType(), methodName, null);
             if (m == null || !typeof(IEnumerator).IsAssignableFrom(m.ReturnType))
             {
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            var e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null);
-            return StandIn.StartRoutine(this, e, methodName);
+            var e = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new object[] { null } : null);
+            return StandIn.StartRoutine(this, e);
         }
-        public void StopCoroutine(IEnumerator routine) => StandIn.coroutines.ForEach(c => { if (c.owner == this && c.root == routine) c.done = true; });
-        public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) routine.done = true; }
-        public void StopCoroutine(string methodName) => StandIn.coroutines.ForEach(c => { if (c.owner == this && c.methodName == methodName) c.done = true; });
         public void StopAllCoroutines() => StandIn.coroutines.ForEach(c => { if (c.owner == this) c.done = true; });
 
         // ---- Invoke (scaled time; runs on disabled scripts and inactive objects too, as in Unity) ----
@@ -77,10 +64,6 @@ namespace UnityEngine
             }
             StandIn.invokes.Add(new StandIn.InvokeEntry { owner = this, method = methodName, due = Time.time + time });
         }
-        public void CancelInvoke() => StandIn.invokes.RemoveAll(i => i.owner == this);
-        public void CancelInvoke(string methodName) => StandIn.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
-        public bool IsInvoking() => StandIn.invokes.Exists(i => i.owner == this);
-        public bool IsInvoking(string methodName) => StandIn.invokes.Exists(i => i.owner == this && i.method == methodName);
     }
 
     public class YieldInstruction { }
@@ -96,8 +79,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator root;
-        internal string methodName;
         internal readonly System.Collections.Generic.Stack<IEnumerator> stack = new System.Collections.Generic.Stack<IEnumerator>();
         internal bool done;
         internal object wait;      // what the last yield returned

@@ -1,7 +1,6 @@
 // Stand-in for Unity's GameObject: not the engine; lets the game's scripts run. See README.
 using System;
 using System.Collections.Generic;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -15,14 +14,8 @@ namespace UnityEngine
         /// <summary>Stands for unwritten scene or prefab content (see StandIn).</summary>
         internal bool placeholder;
         internal bool dontDestroy;
-        internal Scene sceneRef;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false, false, false, null) { }
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
         internal GameObject(string name, bool asset, bool placeholder, bool rect, Transform copyPose)
         {
             this.name = name;
@@ -31,7 +24,7 @@ namespace UnityEngine
             Transform t = copyPose != null ? copyPose.CopyPose() : rect ? new RectTransform() : new Transform();
             tr = t;
             Attach(t);
-            if (!asset) { StandIn.objects.Add(this); sceneRef = SceneManager.GetActiveScene(); }
+            if (!asset) StandIn.objects.Add(this);
         }
         internal void Attach(Component c)
         {
@@ -43,7 +36,6 @@ namespace UnityEngine
 
         public GameObject gameObject => this;
         public Transform transform => tr;
-        public Scene scene => sceneRef;
         string tagName = "Untagged";
         public string tag { get => tagName; set => tagName = value ?? "Untagged"; }
         public bool CompareTag(string tag) => tagName == tag;
@@ -120,16 +112,8 @@ namespace UnityEngine
             }
             return list.ToArray();
         }
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = tr; t != null; t = t.parentTr)
-                if (t.gameObject.activeInHierarchy)
-                    foreach (Component c in t.gameObject.components) if (c is T r) return r;
-            return default;
-        }
 
         // ---- messages ----
-        public void SendMessage(string methodName) => SendMessage(methodName, null);
         /// <summary>Calls the method of that name (no argument or one) on each script of this active
         /// object, disabled ones too; with no receiver an error is logged, as in Unity.</summary>
         public void SendMessage(string methodName, object value)

@@ -12,16 +12,15 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; internal set; }
         /// <summary>Scaled seconds since the start.</summary>
         public static float time { get; internal set; }
-        public static float unscaledTime { get; internal set; }
         public static int frameCount { get; internal set; }
         public static float timeScale { get => scale; set => scale = value < 0 ? 0 : value; }
-        internal static void Reset() { deltaTime = unscaledDeltaTime = time = unscaledTime = 0; frameCount = 0; scale = 1f; }
+        internal static void Reset() { deltaTime = unscaledDeltaTime = time = 0; frameCount = 0; scale = 1f; }
     }
 
     public enum KeyCode
     {
-        None = 0, Escape = 27, Space = 32, LeftControl = 306,
-        Mouse0 = 323, Mouse1, Mouse2,
+        Escape = 27, Space = 32, LeftControl = 306,
+        Mouse0 = 323,
     }
 
     /// <summary>Reads the input state the caller set through StandIn (SetKey, SetMouseButton,
@@ -54,8 +53,7 @@ namespace UnityEngine
 
     public struct Resolution
     {
-        public int width, height, refreshRate;
-        public override string ToString() => width + " x " + height + " @ " + refreshRate + "Hz";
+        public int width, height;
     }
 
     /// <summary>A 1920×1080 screen (the one resolution offered).</summary>
@@ -64,13 +62,13 @@ namespace UnityEngine
         public static int width { get; private set; } = 1920;
         public static int height { get; private set; } = 1080;
         public static bool fullScreen { get; set; } = true;
-        public static Resolution[] resolutions => new[] { new Resolution { width = 1920, height = 1080, refreshRate = 60 } };
+        public static Resolution[] resolutions => new[] { new Resolution { width = 1920, height = 1080 } };
         public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
         internal static void Reset() { width = 1920; height = 1080; fullScreen = true; }
     }
 
-    public enum CursorLockMode { None = 0, Locked = 1, Confined = 2 }
-    public enum CursorMode { Auto = 0, ForceSoftware = 1 }
+    public enum CursorLockMode { None = 0, Confined = 2 }
+    public enum CursorMode { ForceSoftware = 1 }
 
     public static class Cursor
     {

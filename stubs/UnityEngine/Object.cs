@@ -7,9 +7,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    [Flags]
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 52, HideAndDontSave = 61 }
-
     public class Object
     {
         internal static int lastId;
@@ -19,8 +16,6 @@ namespace UnityEngine
         internal bool destroyed;
 
         public virtual string name { get => objectName; set => objectName = value; }
-        public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() => instanceId;
 
         public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
         public static bool operator ==(Object a, Object b)
@@ -48,20 +43,12 @@ namespace UnityEngine
             if (go is null) return;
             Transform root = go.transform.root;
             root.gameObject.dontDestroy = true;
-            StandIn.SetSceneRecursive(root.gameObject, StandIn.ddolScene);
         }
 
         // ---- instantiation ----
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false, default, default, false);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false, default, default, false);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
-            (T)Clone(original, parent, worldPositionStays, default, default, false);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            (T)Clone(original, null, false, position, rotation, true);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
-            (T)Clone(original, parent, false, position, rotation, true);
+        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original);
 
-        static Object Clone(Object original, Transform parent, bool worldStays, Vector3 pos, Quaternion rot, bool setPose)
+        static Object Clone(Object original)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject srcGo = original as GameObject ?? (original as Component)?.gameObject;
@@ -76,13 +63,7 @@ namespace UnityEngine
             GameObject clone = Cloner.CloneTree(srcGo, map);
             clone.name = srcGo.name + "(Clone)";
             Transform ct = clone.transform, st = srcGo.transform;
-            if (parent != null)
-            {
-                if (worldStays) { ct.SetParentRaw(parent); ct.position = st.position; ct.rotation = st.rotation; }
-                else ct.SetParentRaw(parent);
-            }
-            else if (st.parentTr != null) { ct.localPosition = st.position; ct.localRotation = st.rotation; }
-            if (setPose) { ct.position = pos; ct.rotation = rot; }
+            if (st.parentTr != null) { ct.localPosition = st.position; ct.localRot = st.rotation; }
             StandIn.RefreshTree(clone);
             return map[original];
         }

@@ -5,7 +5,7 @@ using System;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single = 0, Additive = 1 }
+    public enum LoadSceneMode { Single = 0 }
 
     public struct Scene : IEquatable<Scene>
     {
@@ -14,8 +14,6 @@ namespace UnityEngine.SceneManagement
         internal Scene(int id, string name) { this.id = id; sceneName = name; }
 
         public string name => sceneName;
-        public static bool operator ==(Scene a, Scene b) => a.id == b.id;
-        public static bool operator !=(Scene a, Scene b) => a.id != b.id;
         public bool Equals(Scene o) => id == o.id;
         public override bool Equals(object o) => o is Scene s && s.id == id;
         public override int GetHashCode() => id;

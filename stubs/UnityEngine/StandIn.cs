@@ -25,7 +25,6 @@ namespace UnityEngine
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
         static readonly List<(Object obj, float due)> destroys = new List<(Object, float)>();
-        internal static Scene ddolScene;
 
         internal sealed class InvokeEntry { public MonoBehaviour owner; public string method; public float due; }
 
@@ -39,10 +38,8 @@ namespace UnityEngine
         public static bool LogToConsole { get; set; } = true;
         /// <summary>When set, Application.persistentDataPath answers this folder (kept by Reset).</summary>
         public static string PersistentDataPath { get; set; }
-        /// <summary>Debug.LogError messages and logged exceptions, in order (cleared by Reset; the
-        /// first 1000 are kept, as are the first 1000 exceptions).</summary>
-        public static List<string> Errors { get; } = new List<string>();
-        /// <summary>Exceptions given to Debug.LogException, e.g. thrown by a script's callback.</summary>
+        /// <summary>Exceptions given to Debug.LogException, e.g. thrown by a script's callback (cleared
+        /// by Reset; the first 1000 are kept).</summary>
         public static List<Exception> Exceptions { get; } = new List<Exception>();
 
         /// <summary>Press or release a mouse button (0 left, 1 right, 2 middle). The change is the
@@ -50,9 +47,6 @@ namespace UnityEngine
         public static void SetMouseButton(int button, bool pressed) => Input.Set(KeyCode.Mouse0 + button, pressed);
         /// <summary>Press or release a key, as SetMouseButton.</summary>
         public static void SetKey(KeyCode key, bool pressed) => Input.Set(key, pressed);
-
-        /// <summary>True for objects standing for unwritten scene or prefab content.</summary>
-        public static bool IsPlaceholder(GameObject go) => !(go is null) && go.placeholder;
 
         static StandIn() => Init("Start", false);
         internal static void Touch() { }
@@ -71,12 +65,11 @@ namespace UnityEngine
             foreach (Object o in Resources.loaded.Values) o.destroyed = true;
             objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear();
             Resources.loaded.Clear();
-            Errors.Clear(); Exceptions.Clear();
+            Exceptions.Clear();
             Time.Reset(); Input.Reset(); Screen.Reset(); Cursor.Reset(); Application.Reset();
             MousePosition = Vector3.zero;
             QuitRequested = false;
             SceneManager.Reset(firstScene, clearHandlers);
-            ddolScene = SceneManager.NewScene("DontDestroyOnLoad");
         }
 
         /// <summary>
@@ -88,7 +81,6 @@ namespace UnityEngine
         {
             Time.unscaledDeltaTime = frameTime;
             Time.deltaTime = frameTime * Time.timeScale;
-            Time.unscaledTime += frameTime;
             Time.time += Time.deltaTime;
             Time.frameCount++;
             Input.NextFrame();
@@ -101,7 +93,7 @@ namespace UnityEngine
                     {
                         b.started = any = true;
                         object r = Call(b, "Start", null);
-                        if (r is IEnumerator e) StartRoutine(b, e, null);
+                        if (r is IEnumerator e) StartRoutine(b, e);
                     }
                 if (!any) break;
             }
@@ -213,11 +205,6 @@ namespace UnityEngine
             foreach (Coroutine c in coroutines) if (c.owner == m) c.done = true;
         }
 
-        internal static void SetSceneRecursive(GameObject root, Scene s)
-        {
-            foreach (GameObject g in Tree(root)) g.sceneRef = s;
-        }
-
         // ---- destroy ----
         internal static void ScheduleDestroy(Object obj, float t)
         {
@@ -270,7 +257,7 @@ namespace UnityEngine
         }
 
         // ---- coroutines ----
-        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string name)
+        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) return null;
             if (owner.destroyed || owner.go == null || !owner.go.activeInHierarchy)
@@ -278,7 +265,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = owner, root = routine, methodName = name };
+            var c = new Coroutine { owner = owner };
             c.stack.Push(routine);
             coroutines.Add(c);
             Advance(c);

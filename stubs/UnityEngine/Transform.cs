@@ -19,7 +19,6 @@ namespace UnityEngine
         internal Transform() { }
 
         public Vector3 localPosition { get => localPos; set => localPos = value; }
-        public Quaternion localRotation { get => localRot; set => localRot = value; }
         public Vector3 localScale { get => localScl; set => localScl = value; }
         public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
 
@@ -64,12 +63,10 @@ namespace UnityEngine
                 {
                     var p = new GameObject("Parent", gameObject.asset, true, true, null);
                     p.dontDestroy = gameObject.dontDestroy;
-                    p.sceneRef = gameObject.sceneRef;
                     SetParentRaw(p.transform);
                 }
                 return parentTr;
             }
-            set => SetParent(value, true);
         }
         public Transform root { get { Transform t = this; while (t.parentTr != null) t = t.parentTr; return t; } }
         public int childCount => children.Count;
@@ -94,7 +91,7 @@ namespace UnityEngine
             if (p != null)
             {
                 p.children.Add(this);
-                if (!gameObject.asset) { gameObject.dontDestroy = false; StandIn.SetSceneRecursive(gameObject, p.gameObject.sceneRef); }
+                if (!gameObject.asset) gameObject.dontDestroy = false;
             }
         }
 

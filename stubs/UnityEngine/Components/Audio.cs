@@ -9,13 +9,10 @@ namespace UnityEngine
         public float volume { get => vol; set => vol = value < 0f ? 0f : value > 1f ? 1f : value; }
         public bool loop { get; set; }
         public bool playOnAwake { get; set; } = true;
-        /// <summary>True from Play / PlayDelayed / PlayOneShot (with a clip) until Pause or Stop.</summary>
+        /// <summary>True from PlayDelayed (with a clip) until Stop.</summary>
         public bool isPlaying { get; private set; }
 
-        public void Play() { isPlaying = clip != null; }
         public void PlayDelayed(float delay) { isPlaying = clip != null; }
-        public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { isPlaying |= clip != null; }
-        public void Pause() { isPlaying = false; }
         public void Stop() { isPlaying = false; }
     }
 }

@@ -6,18 +6,10 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        private Material shared;
         private Owned<Material> own;
-        public bool enabled { get; set; } = true;
-        public Material sharedMaterial { get => shared; set { shared = value; own = null; } }
-        /// <summary>This renderer's own material: the first use copies the shared one and uses the copy
-        /// from then on (as Unity does); an instantiated copy of the renderer copies it again.</summary>
-        public Material material
-        {
-            get => Owned<Material>.Get(ref own, this, () => shared = Copy(shared), m => shared = Copy(m));
-            set => sharedMaterial = value;
-        }
-        private static Material Copy(Material m) => m == null ? new Material() : new Material(m);
+        /// <summary>This renderer's own material (a blank one, made on first use, as Unity copies the
+        /// shared one); an instantiated copy of the renderer copies it again.</summary>
+        public Material material => Owned<Material>.Get(ref own, this, () => new Material(), m => new Material(m));
     }
 
     public class MeshRenderer : Renderer { }
@@ -25,7 +17,6 @@ namespace UnityEngine
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
-        public Color color { get; set; } = Color.white;
     }
 
     public class LineRenderer : Renderer
@@ -61,8 +52,6 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
     }
 }

@@ -8,9 +8,8 @@ namespace UnityEngine.UI
     {
         private Material mat;
         public Color color { get; set; } = Color.white;
-        /// <summary>The material the graphic is drawn with (a shared asset, as in Unity; a blank one
-        /// is made on first use when none was set).</summary>
-        public Material material { get => mat ??= new Material(); set => mat = value; }
+        /// <summary>The material the graphic is drawn with (a blank one, made on first use).</summary>
+        public Material material => mat ??= new Material();
     }
 
     public abstract class MaskableGraphic : Graphic { }

@@ -16,11 +16,7 @@ namespace UnityEngine.UI
 
         // An instantiated copy of the button starts with no listeners (runtime listeners are not copied).
         private Owned<ButtonClickedEvent> click;
-        public ButtonClickedEvent onClick
-        {
-            get => Owned<ButtonClickedEvent>.Get(ref click, this, () => new ButtonClickedEvent(), e => new ButtonClickedEvent());
-            set { click = null; Owned<ButtonClickedEvent>.Get(ref click, this, () => value, e => new ButtonClickedEvent()); }
-        }
+        public ButtonClickedEvent onClick => Owned<ButtonClickedEvent>.Get(ref click, this, () => new ButtonClickedEvent(), e => new ButtonClickedEvent());
     }
 
     public class Slider : Selectable
@@ -29,11 +25,7 @@ namespace UnityEngine.UI
 
         private float current;
         private Owned<SliderEvent> changed;
-        public SliderEvent onValueChanged
-        {
-            get => Owned<SliderEvent>.Get(ref changed, this, () => new SliderEvent(), e => new SliderEvent());
-            set { changed = null; Owned<SliderEvent>.Get(ref changed, this, () => value, e => new SliderEvent()); }
-        }
+        public SliderEvent onValueChanged => Owned<SliderEvent>.Get(ref changed, this, () => new SliderEvent(), e => new SliderEvent());
         /// <summary>Setting a different value raises onValueChanged with it. (No range is kept:
         /// the game never sets one, and its volume sliders run 0..10.)</summary>
         public float value
