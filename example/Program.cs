@@ -11,6 +11,11 @@ public static class Program
     {
         int frames = args.Length > 0 ? int.Parse(args[0]) : 60;
         SceneManager.LoadScene("Start");
+        // The start scene keeps these objects for the whole game.
+        foreach (string kept in new[] { "BGM", "Audio", "LoadCanvas", "SetCanvas" })
+        {
+            Object.DontDestroyOnLoad(GameObject.Find(kept));
+        }
         new GameObject("GameLoop").AddComponent<GameLoop>();
         for (int i = 0; i < frames && !StandIn.QuitRequested; i++)
         {
