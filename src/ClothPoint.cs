@@ -54,18 +54,7 @@ public class ClothPoint
             {
                 return false;
             }
-            if (attr.HitpointPre != null)
-            {
-                foreach (int id in attr.HitpointPre)
-                {
-                    ClothPoint pre = enemy.GetClothPoint(id);
-                    if (pre != null && !pre.IsBroke)
-                    {
-                        return false;
-                    }
-                }
-            }
-            return true;
+            return attr.HitpointPre == null || enemy.isDestroyThosePoint(attr.HitpointPre);
         }
     }
 
