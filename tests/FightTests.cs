@@ -48,9 +48,15 @@ public static class Fight
     /// <summary>Breaks 101 and 102 and plays (cutting) until the closing stroke.</summary>
     public static void Close()
     {
+        BreakPoints();
+        Play(30, true, () => CommonData.enemy.IsStartDraw);
+    }
+
+    /// <summary>Breaks 101 and 102, the points before the last camera step.</summary>
+    public static void BreakPoints()
+    {
         foreach (string point in new[] { "101", "101", "102", "102", "102" })
             Touch(GameObject.Find("Boss1/Point" + point));
-        Play(30, true, () => CommonData.enemy.IsStartDraw);
     }
 
     public static Dictionary<string, GameObject> Scene = new Dictionary<string, GameObject>();
@@ -391,8 +397,7 @@ public class FightTests
         GameRun.Seconds(2.1f);
         Assert.False(sway.huang);
         // a sway started just before the closing stroke also ends after its time
-        foreach (string point in new[] { "101", "101", "102", "102", "102" })
-            Fight.Touch(GameObject.Find("Boss1/Point" + point));
+        Fight.BreakPoints();
         Fight.Play(30, true, () => CommonData.enemy.DrawTime > 0 && CommonData.enemy.DrawTime < 0.5f);
         Fight.Touch(make(408));
         Fight.Play(1, false, () => CommonData.enemy.IsStartDraw);

@@ -44,8 +44,9 @@ public static class GameRun
         Steamworks.SteamUserStats.Reset();
         DLC.isLock = true;
         // The start scene holds these objects for the whole game; the settings' controls lie in SetCanvas.
+        Transform setCanvas = GameObject.Find("SetCanvas").transform;
         foreach (string control in new[] { "quanping", "window", "TalkList", "MainAudio", "BeiJingAudio", "EffectAudio", "LanguageAudio", "ExitSet" })
-            GameObject.Find(control).transform.SetParent(GameObject.Find("SetCanvas").transform);
+            GameObject.Find(control).transform.SetParent(setCanvas);
         GameObject exitSet = GameObject.Find("ExitSet");
         exitSet.GetComponent<ButtonScale>();
         exitSet.GetComponent<FlowerController>();
