@@ -370,7 +370,7 @@ public class AttrFactory
         for (int i = 0; i < InteractionArray.Items.Count; i++)
         {
             UFramework.INTERACTION_DATA items = InteractionArray.Items[i];
-            InteractionDic.Add((int)items.Id, new InteractionData((int)items.Id, items.Remark, (int)items.InteractGroup, (int)items.EventEnd,(int)items.MaxValue, Convert.ToSingle(items.MinCam),Convert.ToSingle(items.MaxValue),(int)items.BGM));
+            InteractionDic.Add((int)items.Id, new InteractionData((int)items.Id, items.Remark, (int)items.InteractGroup, (int)items.EventEnd,(int)items.MaxValue, Convert.ToSingle(items.MinCam),Convert.ToSingle(items.MaxCam),(int)items.BGM));
         }
         CommonData.InteractionDic = InteractionDic;
         return InteractionDic;

@@ -194,7 +194,7 @@ public class BattleUI : BaseUI
         StateActive();
         SelectKnife();
         StopGame();
-        if(!Application.runInBackground)
+        if(!Application.runInBackground && !Application.isFocused)
         {
             isStop = true;
         }
@@ -478,7 +478,7 @@ public class BattleUI : BaseUI
         {
             targetTransform.GetComponent<KnifeButton>().UpOrDown(true);
 
-            if (lastTransform != null)
+            if (lastTransform != null && lastTransform != targetTransform)
             {
                 lastTransform.GetComponent<KnifeButton>().UpOrDown(false);
             }

@@ -26,6 +26,8 @@ public class ButtonScale : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 
     public void Reset()
     {
-        transform.localScale = normalSize;
+        // Before Awake (the editor calls Reset on adding the component) there is no scale to return to.
+        if (normalSize != Vector3.zero)
+            transform.localScale = normalSize;
     }
 }

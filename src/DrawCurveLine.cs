@@ -116,8 +116,8 @@ public class DrawCurveLine : DrawBase
         base.UpdateMouseButtonDown(InputPosition);
 
 
-        // Knives 203 and 205 each load a follower prefab. It is parked at local -100 on every axis
-        // until the first drag point moves it.
+        // Knives 203 and 205 each load a follower prefab; other knives draw without one. It is
+        // parked at local -100 on every axis until the first drag point moves it.
         switch (CommonData.player.CurrentKnife.Attr.Id)
         {
             case 203:
@@ -127,8 +127,11 @@ public class DrawCurveLine : DrawBase
                 boxCollider = FactoryManager.AssetFactory.LoadEffectPrefab("LineShuangYan");
                 break;
         }
-        boxCollider.transform.SetParent(GameObject.Find("LineParent").transform, false);
-        boxCollider.transform.localPosition = Vector3.one * -100;
+        if (boxCollider != null)
+        {
+            boxCollider.transform.SetParent(GameObject.Find("LineParent").transform, false);
+            boxCollider.transform.localPosition = Vector3.one * -100;
+        }
         isDown = true;
     }
     #endregion
@@ -176,7 +179,7 @@ public class DrawCurveLine : DrawBase
         {
             boxCollider.transform.position = localPosition;
             // Local z is forced to 0 so the follower stays on LineParent's plane.
-            boxCollider.transform.localPosition = new Vector3(boxCollider.transform.position.x, boxCollider.transform.position.y, 0);
+            boxCollider.transform.localPosition = new Vector3(boxCollider.transform.localPosition.x, boxCollider.transform.localPosition.y, 0);
         }
 
         lineCombinMain.index++;

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Read-only ending record; all values are fixed by the constructor and returned without copying.
 /// </summary>
-public class EndData:MonoBehaviour
+public class EndData
 {
     private int id;
     private Dictionary<int, int> lockChoice;

@@ -135,8 +135,8 @@ public class HistoryUI : BaseUI
         }
 
         // A boss counts as visited when the save holds its id. Visited bosses get power 1 and a
-        // HistoryPoint for hover and click, and unvisited ones get 0. The saved names are hidden
-        // among the children of the boss's first grandchild.
+        // HistoryPoint (one, however often the panel hides) for hover and click, and unvisited
+        // ones get 0. The saved names are hidden among the children of the boss's first grandchild.
         foreach (int enemyKey in enemys.Keys)
         {
             GameObject enemy = enemys[enemyKey];
@@ -144,7 +144,10 @@ public class HistoryUI : BaseUI
             {
                 alreadyEnemy.Add(enemy);
                 SetMaterialPower(enemy, 1);
-                enemy.AddComponent<HistoryPoint>().Init(this, enemyKey);
+                HistoryPoint historyPoint = enemy.GetComponent<HistoryPoint>();
+                if (historyPoint == null)
+                    historyPoint = enemy.AddComponent<HistoryPoint>();
+                historyPoint.Init(this, enemyKey);
                 List<string> alreadyAccessBoss = CommonData.player.Data.alreadyAccessBoss[enemyKey];
                 for (int i = 0; i < enemy.transform.GetChild(0).GetChild(0).childCount; i++)
                 {

@@ -3,7 +3,6 @@ using UnityEngine;
 
 /// <summary>
 /// 选刀栏中的一把刀。UpOrDown升起或放下，只在状态改变时移动。
-/// 选刀栏每帧先升起离鼠标最近的一把，再放下上一把（常是同一把），所以同一帧里升起优先。
 /// </summary>
 public class KnifeButton : MonoBehaviour
 {
@@ -12,7 +11,6 @@ public class KnifeButton : MonoBehaviour
     private BaseKnife knife;
     private float downY;
     private bool isUp;
-    private int upFrame = -1;//最近一次要求升起的帧
 
     public BaseKnife Knife { get => knife; }
 
@@ -30,14 +28,6 @@ public class KnifeButton : MonoBehaviour
 
     public void UpOrDown(bool up)
     {
-        if (up)
-        {
-            upFrame = Time.frameCount;
-        }
-        else if (upFrame == Time.frameCount)
-        {
-            return;
-        }
         if (isUp == up)
         {
             return;

@@ -231,7 +231,7 @@ public class KnifeIntroduceUI : BaseUI
         if(currentTransform != null)
         {
             currentTransform.GetComponent<KnifeButton>().UpOrDown(true);
-            if (lastTransform != null)
+            if (lastTransform != null && lastTransform != currentTransform)
             {
                 lastTransform.GetComponent<KnifeButton>().UpOrDown(false);
             }

@@ -122,12 +122,12 @@ public class StartUI : BaseUI
         {
 
             // Play is called every frame in this stage. The image is shown only once a frame has
-            // been decoded, and the stage ends when the frame index reaches frameCount.
+            // been decoded, and the stage ends when the frame index reaches the last frame.
             videoPlayer.Play();
             if (videoPlayer.frame > 0)
             {
                 videoImage.color = new Color(1, 1, 1, 1);
-                if (videoPlayer.frame >= (long)videoPlayer.frameCount)
+                if (videoPlayer.frame >= (long)videoPlayer.frameCount - 1)
                 {
                     jingGao.SetActive(true);
                     mianZe.SetActive(true);

@@ -18,7 +18,7 @@ public class ZiYanScript : MonoBehaviour
         strs.Add("ClothPoint2D");
         strs.Add("Item2D");
         strs.Add("ShengGuang2D");
-        strs.Add("ProccessPoint");
+        strs.Add("ProccessPoint2D");
     }
 
     public void OnTriggerEnter(Collider other)

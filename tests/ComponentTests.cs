@@ -78,6 +78,11 @@ public class ComponentTests
         go.transform.localScale = Vector3.one;
         scale.Reset();
         Assert.Equal(Vector3.one * 2, go.transform.localScale);
+        // On an object not yet active (no Awake) Reset keeps the scale.
+        GameObject off = Make("Off");
+        off.SetActive(false);
+        off.AddComponent<ButtonScale>().Reset();
+        Assert.Equal(Vector3.one, off.transform.localScale);
 
         Transform pulse = Make("Pulse").AddComponent<ButtonScaleUpdate>().transform;
         for (int i = 0; i < 2; i++)
@@ -212,7 +217,7 @@ public class ComponentTests
         Assert.True(ziYan != null);
         Assert.Equal(0, effects.childCount);
 
-        ziYan.SendMessage("OnTriggerEnter2D", Make("Item2D", null, "Item2D").AddComponent<BoxCollider2D>());
+        ziYan.SendMessage("OnTriggerEnter2D", Make("Point2D", null, "ProccessPoint2D").AddComponent<BoxCollider2D>());
         Assert.Equal(1, effects.childCount);
         Assert.Equal(new Vector3(5, 6, 0), effects.GetChild(0).position);
         GameRun.Frames(1);

@@ -110,6 +110,7 @@ public class DlcTests
     {
         ClickButton("Style");
         GameRun.Seconds(1.6f);
+        Assert.Single(boss1.GetComponents<HistoryPoint>());
         boss1.GetComponent<HistoryPoint>().OnPointerEnter(new PointerEventData(null));
         boss1.GetComponent<HistoryPoint>().OnPointerClick(new PointerEventData(null));
         Assert.True(GameFacade.Instance.isLoad(0));
@@ -136,6 +137,7 @@ public class DlcTests
         AudioSource bgm = Source(AudioType.bgm);
         Assert.True(bgm.isPlaying);
         Assert.Equal(CommonData.SoundDic[CommonData.InteractionDic[3000].Bgm].Res_name, bgm.clip.name);
+        Assert.Equal((3f, 6f), (CommonData.interact.CurrentData.MinCam, CommonData.interact.CurrentData.MaxCam));
 
         EscapeInteraction();
         Assert.Equal("Main", GameRun.Scene);

@@ -236,6 +236,7 @@ public class KnifeTests
     public void EscapePausesAndTheStopMenuContinuesSetsQuitsRestartsAndReturns()
     {
         Fight.Start();
+        Application.runInBackground = false;
         System.Func<string, Button> stop = name => GameObject.Find(name).GetComponent<Button>();
         SetUI set = (SetUI)GameRun.Private<Dictionary<UIType, BaseUI>>(GameRun.Private<UIManager>(GameFacade.Instance, "umg"), "uiDic")[UIType.Set];
         GameRun.Press(KeyCode.Escape);
@@ -244,7 +245,7 @@ public class KnifeTests
         Swipe();
         Assert.Equal(0, Effects.childCount);
         stop("Stop_CG").onClick.Invoke();
-        GameRun.Frames(1);
+        GameRun.Frames(2);
         Assert.Equal(1, Time.timeScale);
 
         GameRun.Press(KeyCode.Escape);

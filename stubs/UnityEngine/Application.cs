@@ -13,6 +13,8 @@ namespace UnityEngine
 
         /// <summary>This game's player setting: keeps running when the window loses focus.</summary>
         public static bool runInBackground { get; set; } = true;
+        /// <summary>There is no window here to lose focus.</summary>
+        public static bool isFocused => true;
         public static int targetFrameRate { get; set; } = -1;
         /// <summary>StreamingAssets under the program's folder.</summary>
         public static string streamingAssetsPath => Path.Combine(AppContext.BaseDirectory, "StreamingAssets");
