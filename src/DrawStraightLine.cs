@@ -30,7 +30,9 @@ public class DrawStraightLine : DrawBase
         }
         down = true;
         startPosition = useCamera.ScreenToWorldPoint(InputPosition);
-        // If the distance is not reached, WaitNextPoint cancels the swipe after 0.5 s.
+        // If the distance is not reached, WaitNextPoint cancels the swipe after 0.5 s; an earlier
+        // press's wait is stopped first.
+        StopAllCoroutines();
         StartCoroutine(WaitNextPoint());
     }
 

@@ -29,12 +29,12 @@ public class GameLoop : MonoBehaviour
 
     void Update()
     {
-        controller.StateUpdate();
+        controller?.StateUpdate();
     }
 
     private void LateUpdate()
     {
-        controller.StateLaterUpdate();
+        controller?.StateLaterUpdate();
     }
 
     private void OnDestroy()

@@ -118,8 +118,8 @@ public class MainUI : BaseUI
     {
         if (isActive)
         {
-            bgName.DOLocalMoveY(bgName_position.y + 1000, 0.2f);
-            vertical.DOLocalMoveY(vertical_position.y - 1000, 0.2f);
+            bgName.DOMoveY(bgName_position.y + 1000, 0.2f);
+            vertical.DOMoveY(vertical_position.y - 1000, 0.2f);
         }
         else
         {

@@ -184,8 +184,8 @@ public class UIManager
 
     /// <summary>
     /// Showing takes effect at once and hides the cursor. Hiding only schedules a countdown of
-    /// timer seconds. Showing does not clear a pending countdown, so a hide scheduled earlier still
-    /// ends the new overlay.
+    /// timer seconds. Showing clears a pending countdown, so a hide scheduled earlier does not end
+    /// the new overlay.
     /// </summary>
     public void SetLoadActive(bool active,Sprite sprite = null,float timer=1f)
     {
@@ -202,6 +202,7 @@ public class UIManager
             }
             Cursor.visible = false;
             loadCanvas.SetActive(true);
+            loadTimer = 0;
         }
         else
         {

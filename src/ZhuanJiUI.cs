@@ -426,6 +426,7 @@ public class ZhuanJiUI : BaseUI
         DOTween.Kill(zuoBian);
         DOTween.Kill(youBian);
         DOTween.Kill(zhi);
+        DOTween.Kill(zhe);
         DOTween.Kill(zhuanjiZhe);
         DOTween.Kill(yidong);
     }
