@@ -287,13 +287,13 @@ public class ComponentTests
     }
 
     [Fact]
-    public void WefsdRunsInArcsFromT1ToT2AndStops()
+    public void ArcPathMoverRunsInArcsFromT1ToT2AndStops()
     {
         GameRun.New();
         Transform root = Make("Root").transform;
         Make("T1", root);
         Make("T2", root).transform.localPosition = new Vector3(400, 0, 0);
-        wefsd arc = Make("Ball", root).AddComponent<wefsd>();
+        ArcPathMover arc = Make("Ball", root).AddComponent<ArcPathMover>();
         arc.t1 = root.Find("T1").gameObject;
         arc.t2 = root.Find("T2").gameObject;
         arc.hudu = new float[] { 1, 1 };
@@ -314,7 +314,7 @@ public class ComponentTests
         Assert.InRange(highest, 40, 61);
         Assert.True(lowest > -0.01f);
         Assert.True(Vector3.Distance(new Vector3(400, 0, 0), arc.transform.localPosition) <= 0.01f);
-        Assert.DoesNotContain(StandIn.Exceptions, e => e.StackTrace.Contains("wefsd"));
+        Assert.DoesNotContain(StandIn.Exceptions, e => e.StackTrace.Contains("ArcPathMover"));
     }
 
     [Fact]

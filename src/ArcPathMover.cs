@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 
-public class wefsd : MonoBehaviour
+public class ArcPathMover : MonoBehaviour
 {
     public GameObject t1;
     public GameObject t2;
@@ -29,8 +29,7 @@ public class wefsd : MonoBehaviour
         // hudu entry.
         for (int i = 0; i <= hudu.Length; i++)
         {
-            Vector3 tempPosition = Yun(i);
-            duanList.Add(tempPosition);
+            duanList.Add(Yun(i));
         }
 
         for (int i = 0; i < duanList.Count - 1; i++)
@@ -63,16 +62,16 @@ public class wefsd : MonoBehaviour
         timer += Time.deltaTime;
         // Progress along the current segment, kept in 0..1 for Slerp.
         currentSpeed = Mathf.Clamp(currentSpeed + currentAddSpeed + timer * 0.25f * hudu.Length *startSpeed/100, 0, 1);
-        Vector3 tempVector = (duanList[currentDuan] + duanList[currentDuan + 1]) * 0.5f;
+        Vector3 center = (duanList[currentDuan] + duanList[currentDuan + 1]) * 0.5f;
         // The arc centre sits below the segment midpoint by 100 times the sag.
-        tempVector -= new Vector3(0, duanDu[currentDuan] * 100, 0);
+        center -= new Vector3(0, duanDu[currentDuan] * 100, 0);
 
-        Vector3 dis1 = duanList[currentDuan] - tempVector;
-        Vector3 dis2 = duanList[currentDuan + 1] - tempVector;
+        Vector3 dis1 = duanList[currentDuan] - center;
+        Vector3 dis2 = duanList[currentDuan + 1] - center;
         // Slerping the offsets from the centre bends the path into an arc; the centre is added
         // back after.
         transform.localPosition = Vector3.Slerp(dis1, dis2, currentSpeed);
-        transform.localPosition += tempVector;
+        transform.localPosition += center;
 
         if (Vector3.Distance(duanList[currentDuan + 1], transform.localPosition) <= 0.01f)
         {
@@ -92,8 +91,6 @@ public class wefsd : MonoBehaviour
         // Point i lies i / hudu.Length of the way from t1 to t2 in local space; 0 gives t1 and
         // hudu.Length gives t2.
         float tempDis = distance * (i / (hudu.Length * 1.0f));
-        Vector3 tempVector = dir * tempDis + t1.transform.localPosition;
-
-        return tempVector;
+        return dir * tempDis + t1.transform.localPosition;
     }
 }
