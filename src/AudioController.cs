@@ -49,15 +49,15 @@ public class AudioController: BaseSystem
         foreach (var item in CommonData.SoundUIDic.Values)
         {
             if (item.Scene == scene) {
-                string sceneName = item.Path + item.ControlName;
-                if (!controDic.ContainsKey(sceneName))
+                string objectPath = item.Path + item.ControlName;
+                if (!controDic.ContainsKey(objectPath))
                 {
                     List<SoundAttr> tempList = new List<SoundAttr>();
                     tempList.Add(item);
-                    controDic.Add(sceneName, tempList);
+                    controDic.Add(objectPath, tempList);
                 }
                 else {
-                    controDic[sceneName].Add(item);
+                    controDic[objectPath].Add(item);
                 }
             }
         }

@@ -128,13 +128,13 @@ public class ItemProgramStrategy : ItemStrategy
             center -= new Vector3(0, realFlyPatch[currentDuan] * 100, 0);
 
          
-            Vector3 sr = duanList[currentDuan] - center;
-            Vector3 ds = duanList[currentDuan + 1] - center;
+            Vector3 startOffset = duanList[currentDuan] - center;
+            Vector3 endOffset = duanList[currentDuan + 1] - center;
 
          
 
             // 球形差值，传入起始位置，结束位置，差值（从0到1），
-            itemParent.transform.localPosition = Vector3.Slerp(sr, ds, item.CurrentSpeed);
+            itemParent.transform.localPosition = Vector3.Slerp(startOffset, endOffset, item.CurrentSpeed);
 
             // 赋值位置坐标
             itemParent.transform.localPosition += center;
@@ -163,7 +163,7 @@ public class ItemProgramStrategy : ItemStrategy
     /// <summary>
     /// Point i of duan equal steps along the line, e.g. i = 2 of duan 4 is the midpoint.
     /// </summary>
-    private Vector3 GetV(int i)
+    private Vector3 GetDuanPoint(int i)
     {
         Vector3 dian = Vector3.zero;
         float distance = Vector3.Distance(startPosition, endPosition);
@@ -196,8 +196,7 @@ public class ItemProgramStrategy : ItemStrategy
         for (int k = 0; k <= duan; k++)
         {
             //得到环节的位置
-            Vector3 d = GetV(k);
-            duanList.Add(d);
+            duanList.Add(GetDuanPoint(k));
         }
 
         for (int j = 0; j < duanList.Count - 1; j++)
@@ -206,7 +205,7 @@ public class ItemProgramStrategy : ItemStrategy
             float distans = Vector3.Distance(duanList[j], duanList[j + 1]);
             // Bend per segment is flyPatch value × segment length / screen width × 10 / segment
             // count, e.g. 2 × 540/1080 × 10/4 = 2.5, which moves the center 250 units.
-            realFlyPatch.Add(flyPatch[j]*((float)distans/Screen.width)*(10f/flyPatch.Count));
+            realFlyPatch.Add(flyPatch[j]*(distans/Screen.width)*(10f/flyPatch.Count));
         }
 
         itemObject.transform.localScale = new Vector3(size, size, size);

@@ -172,17 +172,17 @@ public class Level
         {
             // Entries are "type_value", e.g. "equip_3" grants knife 3 and returns it, and "exp_50"
             // adds 50 exp. Other types are ignored; a missing or non-numeric value throws.
-            string[] d = item.Split('_');
-            if (d[0] == "equip")//添加飞刀
+            string[] parts = item.Split('_');
+            if (parts[0] == "equip")//添加飞刀
             {
 
-                int knifeId = Convert.ToInt32(d[1]);
+                int knifeId = Convert.ToInt32(parts[1]);
                 CommonData.player.AddKnife(knifeId, true);
                 awardKnifeList.Add(knifeId);
             }
-            else if (d[0] == "exp")//奖励经验
+            else if (parts[0] == "exp")//奖励经验
             {
-                CommonData.player.UpExp(Convert.ToInt32(d[1]));
+                CommonData.player.UpExp(Convert.ToInt32(parts[1]));
             }
         }
 

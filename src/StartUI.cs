@@ -43,7 +43,6 @@ public class StartUI : BaseUI
         timer = 0;
         showTimer = 0;
         jieDuan = -2;
-        isInit = true;
         // The cursor stays hidden through the whole sequence and is shown again in stage 6.
         Cursor.visible = false;
     }

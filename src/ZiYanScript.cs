@@ -7,23 +7,23 @@ using UnityEngine;
 /// </summary>
 public class ZiYanScript : MonoBehaviour
 {
-    List<string> strs;
+    List<string> hitTags;
     public void Start()
     {
-        strs = new List<string>();
-        strs.Add("ClothPoint");
-        strs.Add("Item");
-        strs.Add("ShengGuang");
-        strs.Add("ProccessPoint");
-        strs.Add("ClothPoint2D");
-        strs.Add("Item2D");
-        strs.Add("ShengGuang2D");
-        strs.Add("ProccessPoint2D");
+        hitTags = new List<string>();
+        hitTags.Add("ClothPoint");
+        hitTags.Add("Item");
+        hitTags.Add("ShengGuang");
+        hitTags.Add("ProccessPoint");
+        hitTags.Add("ClothPoint2D");
+        hitTags.Add("Item2D");
+        hitTags.Add("ShengGuang2D");
+        hitTags.Add("ProccessPoint2D");
     }
 
     public void OnTriggerEnter(Collider other)
     {
-        if (strs.Contains(other.tag))
+        if (hitTags.Contains(other.tag))
         {
             CreateEffect();
         }
@@ -31,7 +31,7 @@ public class ZiYanScript : MonoBehaviour
 
     public void OnTriggerEnter2D(Collider2D collision)
     {
-        if (strs.Contains(collision.tag))
+        if (hitTags.Contains(collision.tag))
         {
             CreateEffect();
         }
@@ -39,12 +39,12 @@ public class ZiYanScript : MonoBehaviour
 
     private void CreateEffect()
     {
-        GameObject New = FactoryManager.AssetFactory.LoadEffectPrefab("HitCloth/Hit_ZiYan");
+        GameObject effect = FactoryManager.AssetFactory.LoadEffectPrefab("HitCloth/Hit_ZiYan");
         // The effect is parented without keeping its world position, then moved explicitly onto
         // this object.
-        New.transform.SetParent(GameObject.Find("Effect").transform,false);
-        New.transform.position = transform.position;
-        Destroy(New, 0.3f);
+        effect.transform.SetParent(GameObject.Find("Effect").transform,false);
+        effect.transform.position = transform.position;
+        Destroy(effect, 0.3f);
         Destroy(gameObject);
     }
 
