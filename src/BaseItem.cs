@@ -187,8 +187,7 @@ public class BaseItem
         // Only whole items count toward skill.CurrentDestroyNum; split pieces do not.
         if (!isFenLie)
         {
-            bool isAnimeSakuzu = false;
-            isAnimeSakuzu = !skill.Data.IsAnimie;
+            bool isEditedPath = !skill.Data.IsAnimie;
 
             skill.CurrentDestroyNum++;
             // Removed from the controller list first, so it is not updated again after its objects
@@ -199,7 +198,7 @@ public class BaseItem
             // Edited paths place ItemParent under a root prefab, so the root is destroyed.
             // Animated paths destroy only the given object, and the controller removes the empty
             // container later.
-            if (isAnimeSakuzu)
+            if (isEditedPath)
             {
                 GameObject.Destroy(ItemParent.transform.parent.gameObject);
             }else

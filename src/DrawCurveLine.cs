@@ -46,7 +46,7 @@ public class DrawCurveLine : DrawBase
     protected LineCombin lineCombinMain;
     protected LineCombin lineCombinVice;
 
-    GameObject boxCollider;
+    GameObject follower;
     bool isDown;
 
     #region 初始化
@@ -63,9 +63,9 @@ public class DrawCurveLine : DrawBase
         base.ClearMainLine();
         isDown = false;
         // The follower object is created on each press and destroyed here.
-        if (boxCollider != null)
+        if (follower != null)
         {
-            Destroy(boxCollider);
+            Destroy(follower);
         }
         if (lineCombinMain != null)
         {
@@ -121,16 +121,16 @@ public class DrawCurveLine : DrawBase
         switch (CommonData.player.CurrentKnife.Attr.Id)
         {
             case 203:
-                boxCollider = FactoryManager.AssetFactory.LoadEffectPrefab("LineFeiGong");
+                follower = FactoryManager.AssetFactory.LoadEffectPrefab("LineFeiGong");
                 break;
             case 205:
-                boxCollider = FactoryManager.AssetFactory.LoadEffectPrefab("LineShuangYan");
+                follower = FactoryManager.AssetFactory.LoadEffectPrefab("LineShuangYan");
                 break;
         }
-        if (boxCollider != null)
+        if (follower != null)
         {
-            boxCollider.transform.SetParent(GameObject.Find("LineParent").transform, false);
-            boxCollider.transform.localPosition = Vector3.one * -100;
+            follower.transform.SetParent(GameObject.Find("LineParent").transform, false);
+            follower.transform.localPosition = Vector3.one * -100;
         }
         isDown = true;
     }
@@ -163,29 +163,29 @@ public class DrawCurveLine : DrawBase
         {
             return;
         }
-        Vector3 tempVector = useCamera.ScreenToWorldPoint(InputPosition);
+        Vector3 worldPoint = useCamera.ScreenToWorldPoint(InputPosition);
         _line.startWidth = 1;
         _line.endWidth = 1;
         // Grows the stroke by one point. For example, index 3 gives 3 points with the new one at
         // slot 2, and index then becomes 4.
         _line.positionCount = lineCombinMain.index;
-        Vector3 localPosition = new Vector3(tempVector.x, tempVector.y, tempVector.z + 10);
-        _line.SetPosition(lineCombinMain.index - 1, localPosition);
+        Vector3 drawPoint = new Vector3(worldPoint.x, worldPoint.y, worldPoint.z + 10);
+        _line.SetPosition(lineCombinMain.index - 1, drawPoint);
         if (lineCombinMain.tuoWei != null)
         {
-            lineCombinMain.tuoWei.transform.position = localPosition;
+            lineCombinMain.tuoWei.transform.position = drawPoint;
         }
-        if (boxCollider != null)
+        if (follower != null)
         {
-            boxCollider.transform.position = localPosition;
+            follower.transform.position = drawPoint;
             // Local z is forced to 0 so the follower stays on LineParent's plane.
-            boxCollider.transform.localPosition = new Vector3(boxCollider.transform.localPosition.x, boxCollider.transform.localPosition.y, 0);
+            follower.transform.localPosition = new Vector3(follower.transform.localPosition.x, follower.transform.localPosition.y, 0);
         }
 
         lineCombinMain.index++;
         if (CommonData.player.CurrentKnife.Attr.Id == 205)
         {
-            DrawViceLine(localPosition + new Vector3(1, 1, 0));
+            DrawViceLine(drawPoint + new Vector3(1, 1, 0));
         }
         // Each added point schedules one trim that drops the oldest point 0.2 s later. The stroke
         // therefore holds about the last 0.2 s of movement, which is roughly 12 points at 60

@@ -178,14 +178,14 @@ public class HistoryUI : BaseUI
     /// </summary>
     public void ShowMaSaiKe(int enemyId, GameObject enemy, List<string> alreadyAccessBoss)
     {
-        Dictionary<string, List<string>> clothsKey = enemyCloth[enemyId];
+        Dictionary<string, List<string>> clothsByHitPoint = enemyCloth[enemyId];
         foreach (string key in alreadyAccessBoss)
         {
             //解锁点key
             //衣服集合points
-            if (clothsKey.ContainsKey(key))
+            if (clothsByHitPoint.ContainsKey(key))
             {
-                foreach (string pointName in clothsKey[key])
+                foreach (string pointName in clothsByHitPoint[key])
                 {
                     Transform point = enemy.transform.GetChild(0).GetChild(0).Find(pointName);
                     if (point != null)
@@ -284,10 +284,10 @@ public class HistoryUI : BaseUI
     /// </summary>
     public void SetMaterialPower(GameObject materialParent, float num)
     {
-        MeshRenderer[] materials = materialParent.GetComponentsInChildren<MeshRenderer>();
-        foreach (MeshRenderer material in materials)
+        MeshRenderer[] meshRenderers = materialParent.GetComponentsInChildren<MeshRenderer>();
+        foreach (MeshRenderer meshRenderer in meshRenderers)
         {
-            material.material.SetFloat("_Power", num);
+            meshRenderer.material.SetFloat("_Power", num);
         }
     }
 

@@ -209,21 +209,21 @@ public class KnifeIntroduceUI : BaseUI
         // one wins. -1 marks "no candidate yet", which is safe because distances are never
         // negative.
         Vector3 mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        float lastPos = -1;
+        float nearestDistance = -1;
         Transform currentTransform = null;
         foreach (Transform item in knifeButtons.Keys)
         {
             float distance = Mathf.Abs(mousePos.x - item.position.x);
-            if (lastPos == -1)
+            if (nearestDistance == -1)
             {
-                lastPos = distance;
+                nearestDistance = distance;
                 currentTransform = item;
             }
             else
             {
-                if(distance < lastPos)
+                if(distance < nearestDistance)
                 {
-                    lastPos = distance;
+                    nearestDistance = distance;
                     currentTransform = item;
                 }
             }

@@ -119,7 +119,7 @@ public class UIManager
         if (loadTimer > 0)
         {
             // Counts down to 0 and caps at 10 s. The overlay hides only on the frame it reaches 0.
-            loadTimer = Mathf.Clamp(loadTimer -= Time.deltaTime, 0, 10);
+            loadTimer = Mathf.Clamp(loadTimer - Time.deltaTime, 0, 10);
             if (loadTimer == 0)
             {
                 Cursor.visible = true;
