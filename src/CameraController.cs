@@ -130,11 +130,11 @@ public class CameraController
         foreach (var item in currentCamDic.Values)
         {
             // A point listed in several steps keeps the last value visited.
-            foreach (var dabItem in item.Show_points)
+            foreach (var showPoint in item.Show_points)
             {
-                ClothPoint point = enemy.GetClothPoint(dabItem.Key);
+                ClothPoint point = enemy.GetClothPoint(showPoint.Key);
                 if (point != null) {
-                    point.PreSkill = dabItem.Value;
+                    point.PreSkill = showPoint.Value;
                 }
             }
         }
@@ -263,11 +263,11 @@ public class CameraController
         // Also runs in the same call that ends the first pass, with currentCamIndex at 0.
         if (isEnterLoop)
         {
-            int tempLoopTime = GetLoopNextPoint();
-            if (tempLoopTime != 0)
+            int nextLoopIndex = GetLoopNextPoint();
+            if (nextLoopIndex != 0)
             {
-                Debug.Log("循环点是 "+ tempLoopTime);
-                currentCamIndex = tempLoopTime;
+                Debug.Log("循环点是 "+ nextLoopIndex);
+                currentCamIndex = nextLoopIndex;
                 currentData = currentCamDic[currentCamIndex];
                 dumpTimer =currentData.DumpTime;
                 return true;
@@ -361,16 +361,15 @@ public class CameraController
     /// </summary>
     public List<int> GetCurrentCamData() {
         if (currentCamDic.ContainsKey(currentCamIndex)) { 
-            Dictionary<int, int> targetDic = currentCamDic[currentCamIndex].Show_points;
-            List<int> tempDic = new List<int>();
+            List<int> existingPointIds = new List<int>();
 
-           foreach (var item in targetDic.Keys)
+           foreach (var item in currentCamDic[currentCamIndex].Show_points.Keys)
            {
                if (CommonData.enemy.Points.ContainsKey(item)) { 
-                   tempDic.Add(item);
+                   existingPointIds.Add(item);
                }
            }
-            return tempDic;
+            return existingPointIds;
         }
         return null;
     }

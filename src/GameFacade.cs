@@ -257,16 +257,16 @@ public class GameFacade : Singleton<GameFacade>
                 }
                 if(isok)
                 {                    
-                    foreach (var level in item.LockChoice.Keys)
+                    foreach (var eventId in item.LockChoice.Keys)
                     {
-                        if(!playerData.talkResult.ContainsKey(level))
+                        if(!playerData.talkResult.ContainsKey(eventId))
                         {
                             isok = false;
                             break;
                         }
                         else
                         {
-                            if(playerData.talkResult[level] != item.LockChoice[level])
+                            if(playerData.talkResult[eventId] != item.LockChoice[eventId])
                             {
                                 isok = false;
                                 break;

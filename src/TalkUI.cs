@@ -156,10 +156,8 @@ public class TalkUI : BaseUI
             return;
         }
 
-        TalkEvent talk = CommonData.talkEvent;
-
         //更改背景图片
-        backGround.sprite = FactoryManager.AssetFactory.LoadSprite("BackGround/" + talk.Background);
+        backGround.sprite = FactoryManager.AssetFactory.LoadSprite("BackGround/" + CommonData.talkEvent.Background);
 
         //是否开始新对话
         if (blackBack.color.a != 0)
@@ -264,9 +262,9 @@ public class TalkUI : BaseUI
         }
     }
 
-    public void AddButtonListener(string content,int choiceIndex)
+    public void AddButtonListener(string command,int choiceIndex)
     {
-        AnylseCommond(content);
+        AnylseCommond(command);
         select.SetActive(false);
         zheZhao.gameObject.SetActive(false);
         // Records which option (1 or 2) was taken for this event id.
@@ -372,9 +370,9 @@ public class TalkUI : BaseUI
     /// JumpEvent(1, 12). "E" needs no id. An empty string, or a non-"E" command without
     /// parentheses, throws. An unknown letter does nothing.
     /// </summary>
-    public void AnylseCommond(string content)
+    public void AnylseCommond(string command)
     {
-        string type = content.Substring(0,1);
+        string type = command.Substring(0,1);
         if (type == "E")
         {
             Singleton<GameFacade>.Instance.JumpEvent(4,0);
@@ -382,7 +380,7 @@ public class TalkUI : BaseUI
         }
         else
         {
-            int id = System.Convert.ToInt32(content.Split('(', ')')[1]);
+            int id = System.Convert.ToInt32(command.Split('(', ')')[1]);
             if (type == "O")
             {
                 Singleton<GameFacade>.Instance.JumpEvent(0,id);

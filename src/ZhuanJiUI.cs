@@ -40,7 +40,7 @@ public class ZhuanJiUI : BaseUI
     private Text talk;
     private float talkTimer;
     private float talkJianGe;
-    private int currentEvent;
+    private int currentEndId;
     private int currentEventId;
     private int currentOrder;
     private string talkText;
@@ -93,8 +93,8 @@ public class ZhuanJiUI : BaseUI
         #endregion
 
         #region Add Event
-        right.onClick.AddListener(AddItem);
-        left.onClick.AddListener(RefuseItem);
+        right.onClick.AddListener(NextPage);
+        left.onClick.AddListener(PreviousPage);
         returnButton.onClick.AddListener(() =>
         {
             returnButton.GetComponent<FlowerController>().SetFlowerSpeed(0);
@@ -124,7 +124,7 @@ public class ZhuanJiUI : BaseUI
             // still locked.
             jiejuTus[id].transform.GetChild(1).GetComponent<Button>().onClick.AddListener(() =>
             {
-                currentEvent = id;
+                currentEndId = id;
                 SetResultPanelActive(true, CommonData.EndDataDic[id].EndEvent);
                 // Records how many endings were unlocked when the player last viewed one.
                 CommonData.player.Data.checkJieJu = CommonData.player.Data.endResult.Count;
@@ -133,14 +133,14 @@ public class ZhuanJiUI : BaseUI
                 LoadAndSave.Save();
             });
         }
-        zuiZhongSuiPian.GetComponent<Button>().onClick.AddListener(() =>
+        zuiZhongSuiPian.onClick.AddListener(() =>
         {
-            currentEvent = 40004;
+            currentEndId = 40004;
             SetResultPanelActive(true, CommonData.EndDataDic[40004].EndEvent);
             CommonData.player.Data.checkJieJu = CommonData.player.Data.endResult.Count;
         });
 
-        currentEvent = 0;
+        currentEndId = 0;
         currentEventId = 0;
         currentOrder = 1;
         talkText = "";
@@ -155,7 +155,7 @@ public class ZhuanJiUI : BaseUI
     #endregion
 
     #region operate
-    public void AddItem()
+    public void NextPage()
     {
         // Ignores clicks until the previous page tween completes. The index stays within 0..3 only
         // because Update disables the arrow at each end.
@@ -170,7 +170,7 @@ public class ZhuanJiUI : BaseUI
         });
     }
 
-    public void RefuseItem()
+    public void PreviousPage()
     {
         if (!isMoveOver)
             return;
@@ -326,7 +326,7 @@ public class ZhuanJiUI : BaseUI
             jiejuImage.color = Color.black;
             talkTimer = 0;
             talkJianGe = -1;
-            currentEvent = 0;
+            currentEndId = 0;
             talkText = "";
             return;
         }
@@ -342,13 +342,13 @@ public class ZhuanJiUI : BaseUI
         // tried first, falling back to the base name if it loads as null.
         if (DLC.isLock)
         {
-            jiejuImage.sprite = FactoryManager.AssetFactory.LoadSprite("BackGround/" + CommonData.EndDataDic[currentEvent].Pic);
+            jiejuImage.sprite = FactoryManager.AssetFactory.LoadSprite("BackGround/" + CommonData.EndDataDic[currentEndId].Pic);
         }
         else
         {
-            Sprite sprite = FactoryManager.AssetFactory.LoadSprite("BackGround/" + CommonData.EndDataDic[currentEvent].Pic + "_1");
+            Sprite sprite = FactoryManager.AssetFactory.LoadSprite("BackGround/" + CommonData.EndDataDic[currentEndId].Pic + "_1");
             if (sprite == null)
-                sprite = FactoryManager.AssetFactory.LoadSprite("BackGround/" + CommonData.EndDataDic[currentEvent].Pic);
+                sprite = FactoryManager.AssetFactory.LoadSprite("BackGround/" + CommonData.EndDataDic[currentEndId].Pic);
             jiejuImage.sprite = sprite;
         }
         jiejuImage.DOColor(Color.white, 1).SetDelay(0.5f).OnComplete(Talk);
