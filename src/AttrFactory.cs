@@ -79,10 +79,10 @@ public class AttrFactory
         if (CommonData.ClothAttrDic != null)
             return null;
         Dictionary<int, ClothAttr> ClothAttrDic = new Dictionary<int, ClothAttr>();
-        UFramework.MONSTER_HIT_POINT_ARRAY console = ExcelMessage.GetClothArray();
-        for (int i = 0; i < console.Items.Count; i++)
+        UFramework.MONSTER_HIT_POINT_ARRAY clothArray = ExcelMessage.GetClothArray();
+        for (int i = 0; i < clothArray.Items.Count; i++)
         {
-            UFramework.MONSTER_HIT_POINT items = console.Items[i]; 
+            UFramework.MONSTER_HIT_POINT items = clothArray.Items[i]; 
             // These two stay null when their field is empty. Subset and Obscured always get a
             // list, and an empty field there gives a list holding one empty string.
             List<int> hitpointpre = null;
@@ -214,15 +214,15 @@ public class AttrFactory
     {
         if (CommonData.SoundUIDic != null)
             return null;
-        Dictionary<int, SoundAttr> SoundDic = new Dictionary<int, SoundAttr>();
+        Dictionary<int, SoundAttr> SoundUIDic = new Dictionary<int, SoundAttr>();
         UFramework.SOUND_UI_DATA_ARRAY soundArray = ExcelMessage.GetUISoundArray();
         for (int i = 0; i < soundArray.Items.Count; i++)
         {
             UFramework.SOUND_UI_DATA items = soundArray.Items[i];
-            SoundDic.Add((int)items.Id, new SoundAttr((int)items.Id, items.Content, (int)items.ResId, (int)items.Scene, items.Path, items.Control, GetUISoundType((int)items.Type), Convert.ToSingle(items.Delay)));
+            SoundUIDic.Add((int)items.Id, new SoundAttr((int)items.Id, items.Content, (int)items.ResId, (int)items.Scene, items.Path, items.Control, GetUISoundType((int)items.Type), Convert.ToSingle(items.Delay)));
         }
-        CommonData.SoundUIDic = SoundDic;
-        return SoundDic;
+        CommonData.SoundUIDic = SoundUIDic;
+        return SoundUIDic;
     }
     /// <summary>
     /// 相机数据
@@ -233,10 +233,10 @@ public class AttrFactory
         if (CommonData.CamDic != null)
             return null;
         Dictionary<int, CamData> CamDic = new Dictionary<int, CamData>();
-        UFramework.CAMDATA_ARRAY eventArray = ExcelMessage.GetCameraArray();
-        for (int i = 0; i < eventArray.Items.Count; i++)
+        UFramework.CAMDATA_ARRAY camArray = ExcelMessage.GetCameraArray();
+        for (int i = 0; i < camArray.Items.Count; i++)
         {
-            UFramework.CAMDATA items = eventArray.Items[i];
+            UFramework.CAMDATA items = camArray.Items[i];
 
             Dictionary<int, int> showPoint = new Dictionary<int, int>();
             Dictionary<int, float> speedDic = new Dictionary<int, float>();
@@ -257,7 +257,7 @@ public class AttrFactory
             {
                 speedDic.Add(showWaveInt[j], showWaveIntValue[j]);
             }
-            CamDic.Add((int)items.Id, new CamData((int)items.Id, (int)items.Group, items.Name, (int)items.CamOrder, (float)items.Time, (int)items.IsLoop, items.XPosition, items.YPosition, items.Scale, (float)items.NormalSpeed, showPoint, speedDic));
+            CamDic.Add((int)items.Id, new CamData((int)items.Id, (int)items.Group, items.Name, (int)items.CamOrder, items.Time, (int)items.IsLoop, items.XPosition, items.YPosition, items.Scale, items.NormalSpeed, showPoint, speedDic));
         }
         CommonData.CamDic = CamDic;
         return CamDic;
@@ -288,17 +288,17 @@ public class AttrFactory
     {
         if (CommonData.SkillEffectDic != null)
             return null;
-        Dictionary<int, SkillEffectData> SkillDic = new Dictionary<int, SkillEffectData>();
-        UFramework.COMBAT_SKILL_EFFECT_ARRAY skilldataArray = ExcelMessage.GetSkillEffectArray();
-        for (int i = 0; i < skilldataArray.Items.Count; i++)
+        Dictionary<int, SkillEffectData> SkillEffectDic = new Dictionary<int, SkillEffectData>();
+        UFramework.COMBAT_SKILL_EFFECT_ARRAY skillEffectArray = ExcelMessage.GetSkillEffectArray();
+        for (int i = 0; i < skillEffectArray.Items.Count; i++)
         {
-            UFramework.COMBAT_SKILL_EFFECT items = skilldataArray.Items[i];
+            UFramework.COMBAT_SKILL_EFFECT items = skillEffectArray.Items[i];
             // Start and End must each hold at least two numbers. Only the first two are read, and
             // fewer throw ArgumentOutOfRangeException. IsAnimie counts as true only for exactly 1.
-            SkillDic.Add((int)items.Id, new SkillEffectData((int)items.Id, items.Name,items.Content, (int)items.RefreshItem,(int)items.Num,(int)items.Interval,(float)items.NormalSpeed, Convert.ToSingle(items.SpeedUp), items.IsAnimie == 1, items.FlyPatch, Division(items.Program), Division(items.Start)[0], Division(items.Start)[1], Division(items.End)[0], Division(items.End)[1], Convert.ToSingle(items.Angle), (int)items.AnimNum, items.AnimSpacing, Convert.ToSingle( items.ItemScale),(int)items.RandomGroup));
+            SkillEffectDic.Add((int)items.Id, new SkillEffectData((int)items.Id, items.Name,items.Content, (int)items.RefreshItem,(int)items.Num,(int)items.Interval,items.NormalSpeed, Convert.ToSingle(items.SpeedUp), items.IsAnimie == 1, items.FlyPatch, Division(items.Program), Division(items.Start)[0], Division(items.Start)[1], Division(items.End)[0], Division(items.End)[1], Convert.ToSingle(items.Angle), (int)items.AnimNum, items.AnimSpacing, Convert.ToSingle( items.ItemScale),(int)items.RandomGroup));
         }
-        CommonData.SkillEffectDic = SkillDic;
-        return SkillDic;
+        CommonData.SkillEffectDic = SkillEffectDic;
+        return SkillEffectDic;
     }
     /// <summary>
     /// 技能随机区域
@@ -308,17 +308,17 @@ public class AttrFactory
     {
         if (CommonData.SkillRandomDic != null)
             return null;
-        Dictionary<int, SkillRandom> SkillDic = new Dictionary<int, SkillRandom>();
+        Dictionary<int, SkillRandom> SkillRandomDic = new Dictionary<int, SkillRandom>();
         UFramework.COMBAT_SKILL_RANDOM_ARRAY skillrandomArray = ExcelMessage.GetSkillRandom();
         for (int i = 0; i < skillrandomArray.Items.Count; i++)
         {
             UFramework.COMBAT_SKILL_RANDOM items = skillrandomArray.Items[i];
             // Start and End become Vector2 corners. They pass through Division, so "1.5,2" gives
             // (1, 2), and each needs at least two numbers.
-            SkillDic.Add((int)items.ID, new SkillRandom((int)items.ID, new Vector2(Division(items.Start)[0], Division(items.Start)[1]), new Vector2(Division(items.End)[0], Division(items.End)[1]), (int)items.GroupId));
+            SkillRandomDic.Add((int)items.ID, new SkillRandom((int)items.ID, new Vector2(Division(items.Start)[0], Division(items.Start)[1]), new Vector2(Division(items.End)[0], Division(items.End)[1]), (int)items.GroupId));
         }
-        CommonData.SkillRandomDic = SkillDic;
-        return SkillDic;
+        CommonData.SkillRandomDic = SkillRandomDic;
+        return SkillRandomDic;
     }
     /// <summary>
     /// 对话数据
@@ -448,8 +448,8 @@ public class AttrFactory
             // leaves the map empty, not null.
             if (items.Unlock1.Length > 0 && items.Unlock1!= "")
             {
-                List<string> lockInt = DivisionStr(items.Unlock1);
-                foreach (var item in lockInt)
+                List<string> unlockPairs = DivisionStr(items.Unlock1);
+                foreach (var item in unlockPairs)
                 {
                     string[] strArray = item.Split('_');
                     int id = Convert.ToInt32(strArray[0]);
@@ -513,12 +513,12 @@ public class AttrFactory
         // Empty items are kept, so "" gives [""] and "a,,b" gives three items. Callers that want
         // null for an empty field have to check the length first.
         string[] arr = str.Split(',');
-        List<string> intArry = new List<string>();
+        List<string> strList = new List<string>();
         foreach (string items in arr)
         {
-            intArry.Add(items);
+            strList.Add(items);
         }
-        return intArry;
+        return strList;
     }
     /// <summary>
     /// 获取衣服类型

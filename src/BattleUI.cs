@@ -543,13 +543,13 @@ public class BattleUI : BaseUI
     /// <summary>
     /// 拿到新刀
     /// </summary>
-    /// <param name="knifeId">现在拿到的是第几个新刀</param>
-    public void ContinueNextPage(List<int> knifeIds, int knifeId)
+    /// <param name="index">现在拿到的是第几个新刀</param>
+    public void ContinueNextPage(List<int> knifeIds, int index)
     {
         // An index equal to the count means every new knife has been shown. The knife board slides
         // out to -1300 and the stats slide in. The exit and continue buttons only appear after the
         // 0.5 s slide ends.
-        if (knifeId == knifeIds.Count)
+        if (index == knifeIds.Count)
         {
             knifeItem.transform.DOLocalMoveX(-1300, 0.5f);
             winItem.transform.DOLocalMoveX(0, 0.5f).OnComplete(() =>
@@ -562,7 +562,7 @@ public class BattleUI : BaseUI
         }
         else
         {
-            ShowResult(knifeIds, knifeId);
+            ShowResult(knifeIds, index);
         }
     }
 
@@ -598,11 +598,11 @@ public class BattleUI : BaseUI
             damageUp.transform.Find("OneNum").GetComponent<Text>().text = message.damage.ToString();
             hpUp.transform.Find("OneNum").GetComponent<Text>().text = message.hp.ToString();
             //升级后角色数据
-            bool b = player.Attr.Level != message.level;
-            levelUp.transform.Find("Show").gameObject.SetActive(b);
-            damageUp.transform.Find("Show").gameObject.SetActive(b);
-            hpUp.transform.Find("Show").gameObject.SetActive(b);
-            if (b)
+            bool isLevelUp = player.Attr.Level != message.level;
+            levelUp.transform.Find("Show").gameObject.SetActive(isLevelUp);
+            damageUp.transform.Find("Show").gameObject.SetActive(isLevelUp);
+            hpUp.transform.Find("Show").gameObject.SetActive(isLevelUp);
+            if (isLevelUp)
             {
                 levelUp.transform.Find("Show").Find("SecondNum").GetComponent<Text>().text = player.Attr.Level.ToString();
                 damageUp.transform.Find("Show").Find("SecondNum").GetComponent<Text>().text = player.Attr.Damage.ToString();
@@ -625,11 +625,11 @@ public class BattleUI : BaseUI
         loseDamageUp.transform.Find("OneNum").GetComponent<Text>().text = message.damage.ToString();
         loseHpUp.transform.Find("OneNum").GetComponent<Text>().text = message.hp.ToString();
         //升级后角色数据
-        bool b = player.Attr.Level != message.level;
-        loseLevelUp.transform.Find("Show").gameObject.SetActive(b);
-        loseDamageUp.transform.Find("Show").gameObject.SetActive(b);
-        loseHpUp.transform.Find("Show").gameObject.SetActive(b);
-        if (b)
+        bool isLevelUp = player.Attr.Level != message.level;
+        loseLevelUp.transform.Find("Show").gameObject.SetActive(isLevelUp);
+        loseDamageUp.transform.Find("Show").gameObject.SetActive(isLevelUp);
+        loseHpUp.transform.Find("Show").gameObject.SetActive(isLevelUp);
+        if (isLevelUp)
         {
             loseLevelUp.transform.Find("Show").Find("SecondNum").GetComponent<Text>().text = player.Attr.Level.ToString();
             loseDamageUp.transform.Find("Show").Find("SecondNum").GetComponent<Text>().text = player.Attr.Damage.ToString();

@@ -273,9 +273,9 @@ public class StageUI : BaseUI
     {
         // The chapter id is read again from the first four characters of the button name. It names
         // the loading sprite "ZhangJie/<id>" and is passed to StartTalk.
-        int name = System.Convert.ToInt32(btn.name.Substring(0, 4));
-        manager.SetLoadActive(true, FactoryManager.AssetFactory.LoadSprite("ZhangJie/" + name), 1);
-        Singleton<GameFacade>.Instance.StartTalk(name);
+        int chapterId = System.Convert.ToInt32(btn.name.Substring(0, 4));
+        manager.SetLoadActive(true, FactoryManager.AssetFactory.LoadSprite("ZhangJie/" + chapterId), 1);
+        Singleton<GameFacade>.Instance.StartTalk(chapterId);
     }
 
     public override void SetPanelActive(bool isActive)
